@@ -1,0 +1,464 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using Rallelix.Framework.Library;
+using System.ComponentModel;
+using System.Data;
+namespace Rallelix.Framework.Controls
+{
+	/// <summary>
+	/// LinkLable컨트롤 입니다.
+	/// </summary>
+	[System.Drawing.ToolboxBitmap(typeof(LinkLabel))]
+	public class DataGridViewDevLinkColumn : DataGridViewLinkColumn, IDevColumn
+	{
+		private string _BindingField;
+		private string _BindingComponent;
+		private string _BindingPopup;
+		private string _BindingPopupField;
+		private string _AddWhereQuery;
+		private bool _AllowEmpty = true;
+
+		private bool _AllowBaseThema = true;
+
+		private int _MaxLength = 32767;
+
+		public DataGridViewDevLinkColumn()
+		{
+			// Every new column starts with a DataGridViewDevLinkCell template, so the property
+			// getters below have a template to read.
+			CellTemplate = new DataGridViewDevLinkCell();
+		}
+		/// <summary>
+		/// The base clone copies only standard column state; the extra binding settings are copied
+		/// by hand so designer copies keep them.
+		/// </summary>
+		public override object Clone()
+		{
+			DataGridViewDevLinkColumn result = base.Clone() as DataGridViewDevLinkColumn;
+
+			result._BindingField = _BindingField;
+			result._BindingComponent = _BindingComponent;
+			result._BindingPopup = _BindingPopup;
+			result._BindingPopupField = _BindingPopupField;
+			result._AddWhereQuery = _AddWhereQuery;
+			result._AllowEmpty = _AllowEmpty;
+			result._AllowBaseThema = _AllowBaseThema;
+			result._MaxLength = _MaxLength;
+			return result;
+		}
+
+		[Browsable(false)]
+		public DataGridViewDevLinkCell CellTemplate
+		{
+			get
+			{
+				return base.CellTemplate as DataGridViewDevLinkCell;
+			}
+			set
+			{
+				// Null is accepted here, but then every property below throws until a template is
+				// set again.
+				if ((value != null) && !(value is DataGridViewDevLinkCell))
+				{
+					throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevLinkCell");
+				}
+				base.CellTemplate = value;
+			}
+		}
+		[Category("DevComponent")]
+		public string AddWhereQuery
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.AddWhereQuery;
+			}
+			set
+			{
+				// A null where-clause is stored as an empty string.
+				if (value == null) value = "";
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.AddWhereQuery = value;
+				// The value goes to both the template and the column's own field; the getters read
+				// only the template, so the fields only carry values into Clone.
+				_AddWhereQuery = value;
+			}
+		}
+		[Category("DevComponent")]
+		public bool AllowBaseThema
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.AllowBaseThema;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.AllowBaseThema = value;
+				_AllowBaseThema = value;
+			}
+		}
+		[Category("DevComponent")]
+		public bool AllowEmpty
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.AllowEmpty;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.AllowEmpty = value;
+				_AllowEmpty = value;
+			}
+		}
+
+		[Category("DevComponent")]
+		public string BindingComponent
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.BindingComponent;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.BindingComponent = value;
+				_BindingComponent = value;
+			}
+		}
+
+		[Category("DevComponent")]
+		public string BindingPopup
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.BindingPopup;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.BindingPopup = value;
+				_BindingPopup = value;
+			}
+		}
+
+		[Category("DevComponent")]
+		public string BindingPopupField
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.BindingPopupField;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.BindingPopupField = value;
+				_BindingPopupField = value;
+			}
+		}
+		[Category("DevComponent")]
+		public string BindingField
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.BindingField;
+			}
+			set
+			{
+
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.BindingField = value;
+				_BindingField = value;
+				// Setting the binding field also sets DataPropertyName, so the grid binds this
+				// column to the same data column.
+				this.DataPropertyName = value;
+			}
+		}
+
+		[Category("DevComponent")]
+		public int MaxLength
+		{
+			get
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				return CellTemplate.MaxLength;
+			}
+			set
+			{
+				if (CellTemplate == null)
+					throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+				CellTemplate.MaxLength = value;
+				_MaxLength = value;
+			}
+		}
+
+		public void SetValue(object val)
+		{
+
+		}
+
+		public object GetValue()
+		{
+			return null;
+		}
+		public object DefaultCellTemplate
+		{
+			get
+			{
+				return CellTemplate;
+			}
+			set
+			{
+				// A template of any other type becomes null here rather than raising the cast
+				// exception of the typed setter.
+				CellTemplate = value as DataGridViewDevLinkCell;
+			}
+		}
+
+
+		public DataTable DataSourceBinding
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+
+			}
+		}
+		DataGridViewColumnSortMode IDevColumn.SortMode
+		{
+			get
+			{
+				return this.SortMode;
+			}
+			set
+			{
+				this.SortMode = value;
+			}
+		}
+
+		DataGridViewAutoSizeColumnMode IDevColumn.AutoSizeMode
+		{
+			get
+			{
+				return this.AutoSizeMode;
+			}
+			set
+			{
+				this.AutoSizeMode = value;
+			}
+
+		}
+		int IDevColumn.DividerWidth
+		{
+			get
+			{
+				return this.DividerWidth;
+			}
+			set
+			{
+				this.DividerWidth = value;
+			}
+		}
+		float IDevColumn.FillWeight
+		{
+			get
+			{
+				return this.FillWeight;
+			}
+			set
+			{
+				this.FillWeight = value;
+			}
+		}
+		int IDevColumn.MinimumWidth
+		{
+			get
+			{
+				return this.MinimumWidth;
+			}
+			set
+			{
+				this.MinimumWidth = value;
+			}
+		}
+		int IDevColumn.Width
+		{
+			get
+			{
+				return this.Width;
+			}
+			set
+			{
+				this.Width = value;
+			}
+		}
+		string IDevColumn.HeaderText
+		{
+			get
+			{
+				return this.HeaderText;
+			}
+			set
+			{
+				this.HeaderText = value;
+			}
+		}
+		string IDevColumn.ToolTipText
+		{
+			get
+			{
+				return this.ToolTipText;
+			}
+			set
+			{
+				this.ToolTipText = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// 체크박스 컨트롤 입니다.
+	/// </summary>
+	public class DataGridViewDevCheckBoxCell : DataGridViewCheckBoxCell, IDevCell
+	{
+		private string _BindingField;
+		private string _BindingComponent;
+		private string _BindingPopup;
+		private string _BindingPopupField;
+		private string _AddWhereQuery;
+		private bool _AllowEmpty = true;
+
+		private bool _AllowBaseThema = true;
+
+		private int _MaxLength = 32767;
+
+		public DataGridViewDevCheckBoxCell()
+			: base()
+		{
+
+
+		}
+
+		/// <summary>
+		/// Cells are cloned from the template for every row, so the extra settings must be copied
+		/// here or new rows lose them.
+		/// </summary>
+		public override object Clone()
+		{
+			DataGridViewDevCheckBoxCell result = base.Clone() as DataGridViewDevCheckBoxCell;
+
+			result._BindingField = _BindingField;
+			result._BindingComponent = _BindingComponent;
+			result._BindingPopup = _BindingPopup;
+			result._BindingPopupField = _BindingPopupField;
+			result._AddWhereQuery = _AddWhereQuery;
+			result._AllowEmpty = _AllowEmpty;
+			result._AllowBaseThema = _AllowBaseThema;
+			result._MaxLength = _MaxLength;
+			return result;
+		}
+
+		[Category("DevComponent")]
+		public string AddWhereQuery
+		{
+			get { return _AddWhereQuery; }
+			set { _AddWhereQuery = value; }
+		}
+		[Category("DevComponent")]
+		public bool AllowBaseThema
+		{
+			get { return _AllowBaseThema; }
+			set { _AllowBaseThema = value; }
+		}
+		[Category("DevComponent")]
+		public bool AllowEmpty
+		{
+			get { return _AllowEmpty; }
+			set { _AllowEmpty = value; }
+		}
+		[Category("DevComponent")]
+		public string BindingComponent
+		{
+			get { return _BindingComponent; }
+			set { _BindingComponent = value; }
+		}
+		[Category("DevComponent")]
+		public string BindingPopup
+		{
+			get { return _BindingPopup; }
+			set { _BindingPopup = value; }
+		}
+		[Category("DevComponent")]
+		public string BindingPopupField
+		{
+			get { return _BindingPopupField; }
+			set { _BindingPopupField = value; }
+		}
+		[Category("DevComponent")]
+		public string BindingField
+		{
+			get { return _BindingField; }
+			set { _BindingField = value; }
+		}
+		[Category("DevComponent")]
+		public int MaxLength
+		{
+			get { return _MaxLength; }
+			set { _MaxLength = value; }
+		}
+
+		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+		{
+			object btmpval = value;
+
+			// Null, DBNull and empty text all count as the FalseValue, so a blank cell shows
+			// unchecked.
+			if (btmpval == null || btmpval == System.DBNull.Value) btmpval = FalseValue;
+			else
+				if (string.IsNullOrEmpty(btmpval.ToString())) btmpval = FalseValue;
+
+			// The cell is checked only when the value's text equals the TrueValue text, so codes
+			// such as "Y" can be stored; a null TrueValue throws here once a value is compared.
+			if (btmpval.ToString() == TrueValue.ToString()) return true;
+			else return false;
+		}
+		public object EditValue
+		{
+			get
+			{
+				return this.Value;
+			}
+			set
+			{
+				this.Value = value;
+			}
+		}
+	}
+
+}
