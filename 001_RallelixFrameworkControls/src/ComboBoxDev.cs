@@ -117,6 +117,18 @@ namespace Rallelix.Framework.Controls
 			get { return _AllowBaseThema; }
 			set { _AllowBaseThema = value; }
 		}
+		/// <summary>
+		/// Text of the blank row; empty keeps "-전체-" or "-선택-".
+		/// </summary>
+		[Category("DevComponent")]
+		public string AddBlankText { get; set; } = "";
+
+		/// <summary>
+		/// Row filter applied to each table bound through DataSourceBinding.
+		/// </summary>
+		[Category("DevComponent")]
+		public string UserRowFilter { get; set; } = "";
+
 		[Category("DevComponent")]
 		public bool AddBlankLine
 		{
@@ -170,10 +182,12 @@ namespace Rallelix.Framework.Controls
 						value.Rows[0][1] = "-전체-";
 					else
 						value.Rows[0][1] = "-선택-";
+					if (AddBlankText != "") value.Rows[0][1] = AddBlankText;
 				}
 				this.ValueMember = value.Columns[0].ColumnName;
 				this.DisplayMember = value.Columns[1].ColumnName;
 
+				value.DefaultView.RowFilter = UserRowFilter;
 				this.DataSource = value;
 
 			}

@@ -59,8 +59,8 @@ namespace Rallelix.Framework.Controls
         private void SetDefault()
         {
             this.allowBaseThema = true;
-            this.dataMode = Rallelix.Framework.Library.DataMode.Multi;
-            this.dataState = Rallelix.Framework.Library.DataState.Browse;
+            this.dataMode = Rallelix.Framework.Library.DataMode.Edit;
+            this.dataState = Rallelix.Framework.Library.DataState.UnChanged;
         }
 
         #region [ 개발자 컨테이너 속성정의 ]
@@ -313,7 +313,7 @@ namespace Rallelix.Framework.Controls
 
                         // 원본데이터에 값을 넣어줌,
                         if (!object.Equals(this.dataSource.Rows[this.rowIndex][intCol], con.EditValue))
-                            this.dataState = Rallelix.Framework.Library.DataState.Edit;
+                            this.dataState = Rallelix.Framework.Library.DataState.Changed;
                         this.dataSource.Rows[this.rowIndex][intCol] = con.EditValue;
                     }
                 }

@@ -39,8 +39,8 @@ namespace Rallelix.Framework.Controls
         private void SetDefault()
         {
             this.allowBaseThema = true;
-            this.dataMode = Library.DataMode.New;
-            this.dataState = Library.DataState.Nothing;
+            this.dataMode = Library.DataMode.Edit;
+            this.dataState = Library.DataState.UnChanged;
         }
 
         #region 속성
@@ -290,11 +290,9 @@ namespace Rallelix.Framework.Controls
                                 }
                             }
 
-                            // This compares object references, not values. A boxed value that only
-                            // looks equal still counts as a change, so DataState becomes Update on
-                            // almost every save. It never goes back to any other state here.
-                            if (dataSource.Rows[rowIndex][Index] != ctlDev.EditValue)  
-                                dataState = DataState.Update;//데이터 변경 저장
+                            // A value that differs from the bound row marks the container Changed.
+                            if (!object.Equals(dataSource.Rows[rowIndex][Index], ctlDev.EditValue))  
+                                dataState = DataState.Changed;//데이터 변경 저장
                                                         
                             //long 형변환
                             if (dataSource.Columns[Index].DataType == typeof(System.Int64))
@@ -354,10 +352,10 @@ namespace Rallelix.Framework.Controls
 
         private void OnDataModeChanged()
         {
-            if (this.dataMode == DataMode.New)
+            if (this.dataMode == DataMode.Edit)
                 this.DataModeChangedPerControl(this.Controls,true);
 
-            if (this.dataMode == DataMode.Show)
+            if (this.dataMode == DataMode.View)
                 this.DataModeChangedPerControl(this.Controls, false);
         }
 

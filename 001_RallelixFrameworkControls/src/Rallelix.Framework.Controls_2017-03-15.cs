@@ -764,8 +764,8 @@ namespace Rallelix.Framework.Controls
 		private void SetDefault()
 		{
 			allowBaseThema = true;
-			dataMode = DataMode.Add;
-			dataState = DataState.Normal;
+			dataMode = DataMode.Edit;
+			dataState = DataState.UnChanged;
 		}
 		#endregion
 
@@ -1126,8 +1126,8 @@ namespace Rallelix.Framework.Controls
 							}
 						}
 						// 데이터를 수정했는지 검사
-						if (dataSource.Rows[rowIndex][index] != devControl.EditValue)
-							dataState = DataState.Modify;
+						if (!object.Equals(dataSource.Rows[rowIndex][index], devControl.EditValue))
+							dataState = DataState.Changed;
 
 						//바인딩
 						dataSource.Rows[rowIndex][index] = devControl.EditValue;

@@ -40,8 +40,8 @@ namespace Rallelix.Framework.Controls
 		private void SetDefault()
 		{
 			allowBaseThema = true;
-			dataMode = DataMode.Query;
-			dataState = DataState.Equals;
+			dataMode = DataMode.Edit;
+			dataState = DataState.UnChanged;
 		}
 		/// <summary>
 		/// 베이스 쓰래드의 테마를 적용할껀지를 나타냅니다.
@@ -258,7 +258,7 @@ namespace Rallelix.Framework.Controls
 						// Any change in a bound value marks the container as Inserted; an
 						// unchanged row keeps its current state.
 						if (!object.Equals(dataSource.Rows[rowIndex][intI], box.EditValue))
-							dataState = DataState.Inserted;
+							dataState = DataState.Changed;
 
 						dataSource.Rows[rowIndex][intI] = box.EditValue;
 

@@ -245,6 +245,59 @@ namespace Rallelix.Framework.Controls
             }
         }
 
+
+        private string _PlaceHolder = "";
+        private System.Windows.Forms.Label lblPlaceHolder = null;
+
+        /// <summary>
+        /// Grey hint shown inside the box while it is empty.
+        /// </summary>
+        [Category("DevComponent")]
+        public string PlaceHolder
+        {
+            get { return _PlaceHolder; }
+            set
+            {
+                _PlaceHolder = value ?? "";
+                if (lblPlaceHolder == null)
+                {
+                    lblPlaceHolder = new System.Windows.Forms.Label();
+                    lblPlaceHolder.AutoSize = true;
+                    lblPlaceHolder.ForeColor = System.Drawing.Color.Gray;
+                    lblPlaceHolder.Location = new System.Drawing.Point(1, 1);
+                    lblPlaceHolder.Click += (sender, e) => this.Focus();
+                    this.Controls.Add(lblPlaceHolder);
+                }
+                lblPlaceHolder.Text = _PlaceHolder;
+                ShowPlaceHolder();
+            }
+        }
+
+        private void ShowPlaceHolder()
+        {
+            if (lblPlaceHolder != null) lblPlaceHolder.Visible = this.Text == "" && _PlaceHolder != "";
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            ShowPlaceHolder();
+        }
+
+        /// <summary>
+        /// Selects the whole text when the box takes focus.
+        /// </summary>
+        [Category("DevComponent")]
+        public bool EnterSelectAll { get; set; }
+
+        protected override void OnEnter(System.EventArgs e)
+        {
+            base.OnEnter(e);
+            if (EnterSelectAll) this.SelectAll();
+        }
+
+        [Category("DevComponent")]
+        public bool Encrypt { get; set; }
         #endregion
     }
 }

@@ -17,6 +17,7 @@ namespace Rallelix.Framework.Forms
 		public DataGridViewDev		ActiveGrid;	// 대상 그리드
 		public object[] 		Parameter;	// 화면 실행후 파라미터 셋팅값
 		private YesNo			enDeleteConfirm = YesNo.No;
+		private bool			ToolDatabase = false;	// 패널 조회, 저장을 Tool DB로 실행
 		private System.ComponentModel.IContainer components = null;
 
 		public FrameForm()
@@ -392,7 +393,8 @@ namespace Rallelix.Framework.Forms
 			// 클라이언트 모드
 			if(Browser != null)
 			{
-				DBResultInfo resultInfo = Browser.ExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, ref dsQuery);
+				DBResultInfo resultInfo = ToolDatabase ? Browser.ToolExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, ref dsQuery)
+					: Browser.ExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, ref dsQuery);
 
 				if(resultInfo == null)
 					throw new Exception("조회중 예측하지 못한 오류가 발생하였습니다.");
@@ -410,7 +412,8 @@ namespace Rallelix.Framework.Forms
 			}
 			else if(ServiceBusiness != null)
 			{
-				dsQuery = ServiceBusiness.ExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, dsQuery);
+				dsQuery = ToolDatabase ? ServiceBusiness.ToolExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, dsQuery)
+					: ServiceBusiness.ExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, dsQuery);
 				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
 				if(resultInfo == null)
 					throw new Exception("조회중 예측하지 못한 오류가 발생하였습니다.");
@@ -506,7 +509,25 @@ namespace Rallelix.Framework.Forms
 		}
 		# endregion
 
+		/// <summary>
+		/// The panel query run against the tool database.
+		/// </summary>
+		public bool ToolExecuteProcQuery(string _QueryType, PanelDev _PanData, params object [] _Controls)
+		{
+			ToolDatabase = true;
+			try { return ExecuteProcQuery(_QueryType, _PanData, _Controls); }
+			finally { ToolDatabase = false; }
+		}
 		# region ExecuteProcSave
+		/// <summary>
+		/// The panel save run against the tool database.
+		/// </summary>
+		public bool ToolExecuteProcSave(string _SaveType, DataTable _dtPara, PanelDev PanData)
+		{
+			ToolDatabase = true;
+			try { return ExecuteProcSave(_SaveType, _dtPara, PanData); }
+			finally { ToolDatabase = false; }
+		}
 		// Grid Save 시
 		public bool ExecuteProcSave(string _SaveType, DataTable _dtPara , DataGridViewDev _Grid )
 		{
@@ -656,7 +677,7 @@ namespace Rallelix.Framework.Forms
 
 			DataTable dtData = PanData.DataSource.Copy();
 			
-			if(PanData.DataState != DataState.Modified) return true;
+			if(PanData.DataState != DataState.Changed) return true;
 
 			if(PanData.SPSaveName == "") throw new Exception("저장 SP가 지정되지 않았습니다.");
 
@@ -666,7 +687,8 @@ namespace Rallelix.Framework.Forms
 			tempDS.Tables.Add(dtData);
 			if(Browser != null)
 			{
-				DBResultInfo resultInfo = Browser.ExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, ref tempDS);
+				DBResultInfo resultInfo = ToolDatabase ? Browser.ToolExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, ref tempDS)
+					: Browser.ExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, ref tempDS);
 				if(resultInfo == null)
 				{
 					Browser.SetStatusMessage("저장중 오류가 발생 했습니다.");
@@ -685,7 +707,8 @@ namespace Rallelix.Framework.Forms
 			}
 			else if(ServiceBusiness != null)
 			{
-				tempDS = ServiceBusiness.ExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, tempDS);
+				tempDS = ToolDatabase ? ServiceBusiness.ToolExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, tempDS)
+					: ServiceBusiness.ExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, tempDS);
 				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
 				if(resultInfo == null)
 				{
@@ -800,7 +823,7 @@ namespace Rallelix.Framework.Forms
 		{
 			if(_Panel.DataSource == null) return true;
 			if(!_Panel.DataUnBinding()) return false;
-			if(_Panel.DataState != DataState.Modified) return true;
+			if(_Panel.DataState != DataState.Changed) return true;
 
 			if(string.IsNullOrEmpty(_Panel.SPQueryName)) throw new Exception("스키마 조회 프로시져가 지정되지 않았습니다.");
 
@@ -950,7 +973,7 @@ namespace Rallelix.Framework.Forms
 
 			DataTable dtData = PanData.DataSource;
 
-			if(PanData.DataState == DataState.Modified ) return true;
+			if(PanData.DataState == DataState.Changed ) return true;
 
 			foreach(DataRow row in dtData.Rows) row.SetModified();
 
@@ -1332,7 +1355,7 @@ namespace Rallelix.Framework.Forms
 		public void PanelDataToGridBinding(PanelDev PanData , DataGridViewDev grdData)
 		{
 			if(!PanData.DataUnBinding()			) return;
-			if(PanData.DataState == DataState.Unchanged) return;
+			if(PanData.DataState == DataState.UnChanged) return;
 			if(grdData.CurrentRow == null			) return;
 			
 			object objSelect = grdData.CurrentRow.DataBoundItem;
@@ -1505,7 +1528,7 @@ namespace Rallelix.Framework.Forms
 			}
 			
 			// 클라이언트는 서버의 PopupList 로 이동
-			Browser.PopupOpen(component.BindingPopup, OpenType.Modal, al, null);
+			Browser.PopupOpen(component.BindingPopup, OpenType.Popup, al, null);
 		}
 		// 2007-06-09 V2.0 - Popup Framework 변경 사항
 		// FormType
@@ -1556,7 +1579,7 @@ namespace Rallelix.Framework.Forms
 			Grid.AlternatingRowsDefaultCellStyle.BackColor	= Color.Gainsboro;
 
 			// 2. 클라이언트 모드
-			if(Grid.DataMode == DataMode.Client)
+			if(Grid.DataMode == DataMode.Edit)
 			{
 				// 더블 클릭 이벤트 정의
 				Grid.CellDoubleClick	+= new DataGridViewCellEventHandler(CallPopupForGrid);
@@ -1596,8 +1619,8 @@ namespace Rallelix.Framework.Forms
 
 				// Client 모드이면 정렬은 NotSortable 처리
 				// Server 모드이면 Automatic으로 Sort 가능처리
-				if(Grid.DataMode == DataMode.Client)		devColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-				else if(Grid.DataMode == DataMode.Server)	devColumn.SortMode = DataGridViewColumnSortMode.Automatic;
+				if(Grid.DataMode == DataMode.Edit)		devColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+				else if(Grid.DataMode == DataMode.View)	devColumn.SortMode = DataGridViewColumnSortMode.Automatic;
 
 				// Column 입력 컨트롤 변경 및 스타일 
 				if(column.GetType() == typeof(DataGridViewDevMaskTextBoxColumn))
@@ -1679,7 +1702,7 @@ namespace Rallelix.Framework.Forms
 			}
 			
 			// 클라이언트는 서버의 PopupList 로 이동
-			Browser.PopupOpen(devColumn.BindingPopup, OpenType.Modal, arrPopup, null);
+			Browser.PopupOpen(devColumn.BindingPopup, OpenType.Popup, arrPopup, null);
 		}
 
 		// Grid Cell 값이 변경되면 Dirty Cell로 변경표시, 1.2.2 add
@@ -1688,8 +1711,8 @@ namespace Rallelix.Framework.Forms
 			// 헤더 Row 선택 시
 			if(e.RowIndex == -1) return;
 
-			if( (sender as DataGridViewDev).DataMode == DataMode.Client)
-				(sender as DataGridViewDev).DataState = DataState.Modified;
+			if( (sender as DataGridViewDev).DataMode == DataMode.Edit)
+				(sender as DataGridViewDev).DataState = DataState.Changed;
 		}
 		#endregion
 		#region Screen efficiency Past DPI, DisplaySize,Resize
@@ -1815,6 +1838,7 @@ namespace Rallelix.Framework.Forms
 			this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.Name = "FrameForm";
 			this.Text = "FrameForm";
+			this.Load += new System.EventHandler(this.Form_Load);
 			this.ResumeLayout(false);
 
 		}

@@ -53,6 +53,8 @@ namespace Rallelix.Framework.Library
 
         DBResultInfo ToolExecuteProcQuery(string _ProcType, string _ProcName, DataTable _dtPara, ref DataSet _dsData);
 
+        DBResultInfo ToolExecuteProcSave(string _ProcType, string _ProcName, DataTable _dtPara, ref DataSet _dsData);
+
         /// <summary>
         /// The User variants take the database kind and connection string from the caller on every
         /// call.
@@ -67,11 +69,7 @@ namespace Rallelix.Framework.Library
 
         DBResultInfo UserExecuteSaveAuto(DBKind DbKind, string ConnectionString, CommandType _CmdType, string _ProcName, ref DataSet _dsData);
 
-        /// <summary>
-        /// dt is passed by ref, so the implementation may hand back a different DataTable than the
-        /// one passed in.
-        /// </summary>
-        void GetBindingDataSource(string Name, string AddWhereQuery, ref DataTable dt);
+        DataTable GetBindingDataSource(string Name, string AddWhereQuery);
 
         // Session 관련
         string GetSessionInfo(string Name);
@@ -151,9 +149,9 @@ namespace Rallelix.Framework.Library
         bool ButtonHelp { get; set; }     
         #endregion
 
-        DBAdapter BizAdapter { get; }
+        DBAdapterForOleDB BizAdapter { get; }
 
-        DBAdapter ToolAdapter { get; }
+        DBAdapterForOleDB ToolAdapter { get; }
 
         WebServiceBusiness GWWebService { get; }
 
@@ -162,6 +160,6 @@ namespace Rallelix.Framework.Library
 
         cookieBox CookieBox { get; }
 
-        void SetLastNotice(string Subject);
+        void SetLastNotice(string Subject, bool IsNew);
     }
 }

@@ -148,9 +148,9 @@ namespace Rallelix.Framework.Browser
             this.panMain.Controls.Add(this.btnLogin);
             this.panMain.Controls.Add(this.txtPasswd);
             this.panMain.Controls.Add(this.txtUserID);
-            this.panMain.DataMode = Rallelix.Framework.Library.DataMode.Data;
+            this.panMain.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.panMain.DataSource = null;
-            this.panMain.DataState = Rallelix.Framework.Library.DataState.NONE;
+            this.panMain.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.panMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panMain.Location = new System.Drawing.Point(1, 1);
             this.panMain.Name = "panMain";

@@ -136,9 +136,9 @@ namespace Rallelix.Framework.Browser
             // sptMain
             // 
             this.sptMain.AllowBaseThema = true;
-            this.sptMain.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.sptMain.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.sptMain.DataSource = null;
-            this.sptMain.DataState = Rallelix.Framework.Library.DataState.None;
+            this.sptMain.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.sptMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.sptMain.Location = new System.Drawing.Point(0, 0);
             this.sptMain.Name = "sptMain";
@@ -170,9 +170,9 @@ namespace Rallelix.Framework.Browser
             this.tabMenu.AllowBaseThema = true;
             this.tabMenu.Controls.Add(this.tabPageMenu);
             this.tabMenu.Controls.Add(this.tabPageAutoStartMenu);
-            this.tabMenu.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.tabMenu.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.tabMenu.DataSource = null;
-            this.tabMenu.DataState = Rallelix.Framework.Library.DataState.None;
+            this.tabMenu.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.tabMenu.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabMenu.Location = new System.Drawing.Point(5, 5);
             this.tabMenu.Name = "tabMenu";
@@ -270,9 +270,9 @@ namespace Rallelix.Framework.Browser
             this.panGroupMiddle.AllowBaseThema = true;
             this.panGroupMiddle.Controls.Add(this.tabExchangeRate);
             this.panGroupMiddle.Controls.Add(this.tabSchedule);
-            this.panGroupMiddle.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.panGroupMiddle.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.panGroupMiddle.DataSource = null;
-            this.panGroupMiddle.DataState = Rallelix.Framework.Library.DataState.None;
+            this.panGroupMiddle.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.panGroupMiddle.Dock = System.Windows.Forms.DockStyle.Top;
             this.panGroupMiddle.Location = new System.Drawing.Point(5, 297);
             this.panGroupMiddle.Name = "panGroupMiddle";
@@ -287,9 +287,9 @@ namespace Rallelix.Framework.Browser
             // 
             this.tabExchangeRate.AllowBaseThema = true;
             this.tabExchangeRate.Controls.Add(this.tabPageExchangeRate);
-            this.tabExchangeRate.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.tabExchangeRate.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.tabExchangeRate.DataSource = null;
-            this.tabExchangeRate.DataState = Rallelix.Framework.Library.DataState.None;
+            this.tabExchangeRate.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.tabExchangeRate.Dock = System.Windows.Forms.DockStyle.Left;
             this.tabExchangeRate.Location = new System.Drawing.Point(427, 10);
             this.tabExchangeRate.Name = "tabExchangeRate";
@@ -328,9 +328,9 @@ namespace Rallelix.Framework.Browser
             // 
             this.tabSchedule.AllowBaseThema = true;
             this.tabSchedule.Controls.Add(this.tabPageSchedule);
-            this.tabSchedule.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.tabSchedule.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.tabSchedule.DataSource = null;
-            this.tabSchedule.DataState = Rallelix.Framework.Library.DataState.None;
+            this.tabSchedule.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.tabSchedule.Dock = System.Windows.Forms.DockStyle.Left;
             this.tabSchedule.Location = new System.Drawing.Point(0, 10);
             this.tabSchedule.Name = "tabSchedule";
@@ -363,9 +363,9 @@ namespace Rallelix.Framework.Browser
             this.panSchedule.Controls.Add(this.panScheduleButton);
             this.panSchedule.Controls.Add(this.lblScheduleDate);
             this.panSchedule.Controls.Add(this.calSchedule);
-            this.panSchedule.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.panSchedule.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.panSchedule.DataSource = null;
-            this.panSchedule.DataState = Rallelix.Framework.Library.DataState.None;
+            this.panSchedule.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.panSchedule.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panSchedule.Location = new System.Drawing.Point(1, 1);
             this.panSchedule.Name = "panSchedule";
@@ -442,9 +442,9 @@ namespace Rallelix.Framework.Browser
             this.panScheduleButton.AllowBaseThema = true;
             this.panScheduleButton.Controls.Add(this.btnScheduleSave);
             this.panScheduleButton.Controls.Add(this.btnScheduleDel);
-            this.panScheduleButton.DataMode = Rallelix.Framework.Library.DataMode.Parent;
+            this.panScheduleButton.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.panScheduleButton.DataSource = null;
-            this.panScheduleButton.DataState = Rallelix.Framework.Library.DataState.None;
+            this.panScheduleButton.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.panScheduleButton.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panScheduleButton.Location = new System.Drawing.Point(220, 136);
             this.panScheduleButton.Name = "panScheduleButton";
@@ -511,9 +511,9 @@ namespace Rallelix.Framework.Browser
             // 
             this.panAD.AllowBaseThema = true;
             this.panAD.Controls.Add(bwAD);
-            this.panAD.DataMode = Rallelix.Framework.Library.DataMode.Self;
+            this.panAD.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.panAD.DataSource = null;
-            this.panAD.DataState = Rallelix.Framework.Library.DataState.None;
+            this.panAD.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.panAD.Dock = System.Windows.Forms.DockStyle.Top;
             this.panAD.Location = new System.Drawing.Point(5, 169);
             this.panAD.Name = "panAD";
@@ -541,9 +541,9 @@ namespace Rallelix.Framework.Browser
             // 
             this.tabNotice.AllowBaseThema = true;
             this.tabNotice.Controls.Add(this.tabPageNotice);
-            this.tabNotice.DataMode = Rallelix.Framework.Library.DataMode.Self;
+            this.tabNotice.DataMode = Rallelix.Framework.Library.DataMode.Edit;
             this.tabNotice.DataSource = null;
-            this.tabNotice.DataState = Rallelix.Framework.Library.DataState.None;
+            this.tabNotice.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             this.tabNotice.Dock = System.Windows.Forms.DockStyle.Top;
             this.tabNotice.HotTrack = true;
             this.tabNotice.ItemSize = new System.Drawing.Size(80, 20);
@@ -591,8 +591,8 @@ namespace Rallelix.Framework.Browser
             this.colNo,
             this.col2Subject,
             this.colCreateTime});
-            this.grdNotice.DataMode = Rallelix.Framework.Library.DataMode.Self;
-            this.grdNotice.DataState = Rallelix.Framework.Library.DataState.None;
+            this.grdNotice.DataMode = Rallelix.Framework.Library.DataMode.Edit;
+            this.grdNotice.DataState = Rallelix.Framework.Library.DataState.UnChanged;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("맑은 고딕", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

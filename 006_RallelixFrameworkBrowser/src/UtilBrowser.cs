@@ -100,7 +100,7 @@ namespace Rallelix.Framework.Browser
             {
                 switch (eFormType)
                 {
-                    case FormType.FrameForm:
+                    case FormType.Form:
                         if (Live)
                         {
                             AT = Application.StartupPath + @"\FormAssembly\Form" + "\\" + ModuleID + "\\";
@@ -109,7 +109,7 @@ namespace Rallelix.Framework.Browser
                         }
                         LoadAssemblyFile(AT + FileName, ref obj, Live);
                         break;
-                    case FormType.PopupForm:
+                    case FormType.Popup:
                         if (Live)
                         {
                             AT = Application.StartupPath + @"\FormAssembly\Popup" + "\\";
