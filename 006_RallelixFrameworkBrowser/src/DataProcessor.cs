@@ -220,6 +220,59 @@ namespace Rallelix.Framework.Browser
             dataProcessForm.Dispose();
         }
 
+        public void ToolExecuteProcQuery(string _QueryType, string _ProcName, DataTable _dtPara, ref DataSet _dsData)
+        {
+            Execute(QueryMessage, "ToolExecuteProcQuery", DBKind.MySQL, "", _QueryType, _ProcName, _dtPara, ref _dsData);
+        }
+
+        public void ToolExecuteProcSave(string _QueryType, string _ProcName, DataTable _dtPara, ref DataSet _dsData)
+        {
+            Execute(SaveMessage, "ToolExecuteProcSave", DBKind.MySQL, "", _QueryType, _ProcName, _dtPara, ref _dsData);
+        }
+
+        public void UserExecuteProcQuery(DBKind _DbKind, string _ConnectionString, string _QueryType, string _ProcName, DataTable _dtPara, ref DataSet _dsData)
+        {
+            Execute(QueryMessage, "UserExecuteProcQuery", _DbKind, _ConnectionString, _QueryType, _ProcName, _dtPara, ref _dsData);
+        }
+
+        public void UserExecuteProcSave(DBKind _DbKind, string _ConnectionString, string _QueryType, string _ProcName, DataTable _dtPara, ref DataSet _dsData)
+        {
+            Execute(SaveMessage, "UserExecuteProcSave", _DbKind, _ConnectionString, _QueryType, _ProcName, _dtPara, ref _dsData);
+        }
+
+        public void UserExecuteSave(DBKind _DbKind, string _ConnectionString, string _Query, ref DataSet _dsData)
+        {
+            Execute(SaveMessage, "UserExecuteSave", _DbKind, _ConnectionString, "", _Query, null, ref _dsData);
+        }
+
+        /// <summary>
+        /// The same dialog run as the methods above, for the tool database and User calls.
+        /// </summary>
+        private void Execute(string _Message, string _ExecuteName, DBKind _DbKind, string _ConnectionString, string _QueryType, string _ProcName, DataTable _dtPara, ref DataSet _dsData)
+        {
+            DataProcessForm dataProcessForm = new DataProcessForm(_Message, _Name, _Domain, _VirtualPath);
+
+            if (_Parent.Location.X == -32000)
+            {
+                dataProcessForm.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+                dataProcessForm.Location = _Parent.Location;
+            }
+
+            dataProcessForm.Owner = (Main)_Parent;
+
+            dataProcessForm.ExecuteName = _ExecuteName;
+            dataProcessForm.DbKind = _DbKind;
+            dataProcessForm.ConnectString = _ConnectionString;
+            dataProcessForm.QueryType = _QueryType;
+            dataProcessForm.ProcName = _ProcName;
+            dataProcessForm.dtPara = _dtPara;
+            dataProcessForm.dsData = _dsData;
+            dataProcessForm.ShowDialog();
+
+            _dsData = dataProcessForm.dsData;
+            dataProcessForm.Dispose();
+        }
+
         /// <summary>
         /// This returns the form's ToolTestOK flag as it stands after the dialog closes.
         /// </summary>

@@ -247,7 +247,7 @@ namespace Rallelix.Framework.Browser
         {
             if (SF.IsNullOrEmpty(txtIP.Text))
             {
-                txtIP.Text = Rallelix.Framework.Device.Network.GetWanIP();
+                txtIP.Text = SystemInfo.GetWanIp();
             }
             lblIP.Text = txtIP.Text;
         }

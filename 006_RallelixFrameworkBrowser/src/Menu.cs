@@ -306,7 +306,7 @@ namespace Rallelix.Framework.Browser
 
             Browser.SetStatusMessage(item.MenuName + " 화면을 열고 있습니다..........");
 
-            Browser.FormOpen(true, item.ModuleID, item.AssemblyName, OpenType.InBrowser, IsAutoStart);
+            Browser.FormOpen(true, item.ModuleID, item.AssemblyName, OpenType.InBrowser, new object[] { IsAutoStart });
 
             Browser.SetStatusMessage(item.MenuName + " 화면을 열었습니다.");
         }

@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Rallelix.Framework.Library;
+
+namespace Rallelix.Framework.Browser
+{
+    static class Program
+    {
+        /// <summary>
+        /// Applies a staged updater, signs in against a server of Server.cfg, checks the chosen
+        /// service for newer files and opens the browser window.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            if (RallelixUpdaterUtils.NewUpdaterExists()) RallelixUpdaterUtils.NewUpdaterApply();
+
+            DataSet dsServer = UtilBrowser.LoadConfigFile(Application.StartupPath, "Server.cfg");
+            LoginForm login = new LoginForm(dsServer);
+            Application.Run(login);
+            if (!login._OK) return;
+
+            DataRow server = dsServer.Tables[0].Rows.Cast<DataRow>().First(row => row["name"].ToString() == login.ServiceName);
+            string domain = server["domain"].ToString() == "" ? login._DefaultDomain : server["domain"].ToString();
+            string vitualPath = server["vitualpath"].ToString();
+
+            try
+            {
+                if (new UtilBrowser(new WebServiceBase(domain, vitualPath)).UpdateCheck(Application.StartupPath))
+                    MessageBox.Show("서버에 새로운 파일이 있습니다. 업데이트 후 다시 실행하세요.", "업데이트");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("업데이트 확인에 실패했습니다.\n" + ex.Message, "업데이트");
+            }
+
+            Application.Run(new Main(login.ServiceName, domain, vitualPath, login.SessionInfo));
+        }
+
+        /// <summary>
+        /// This machine's IP address.
+        /// </summary>
+        public static string UpdateIP()
+        {
+            return SystemInfo.GetLanIP() ?? "";
+        }
+    }
+}

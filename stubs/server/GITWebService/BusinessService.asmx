@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Rallelix.StubServer.BusinessService, Rallelix.StubServer" %>
