@@ -93,6 +93,25 @@ namespace Rallelix.Framework.Controls
                 return changes == null ? 0 : changes.Rows.Count;
             }
         }
+
+        /// <summary>
+        /// The first visible cell of the first visible row when the grid holds none (Mono's grid
+        /// only keeps what was set).
+        /// </summary>
+        [Browsable(false)]
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                if (base.FirstDisplayedCell != null) return base.FirstDisplayedCell;
+                foreach (DataGridViewRow row in Rows)
+                    if (row.Visible)
+                        foreach (DataGridViewColumn column in Columns)
+                            if (column.Visible) return row.Cells[column.Index];
+                return null;
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
         #endregion
 
         #region 메서드

@@ -53,8 +53,9 @@ namespace Rallelix.Framework.Controls
             set
             {
                 // Null is still accepted, which is why the getters check for a missing template
-                // before reading it.
-                if (value != null && !(value is DataGridViewDevComboBoxCell))
+                // before reading it. The base constructor's own first template is let through
+                // (Mono sets it through this property); the constructor above replaces it.
+                if (value != null && !(value is DataGridViewDevComboBoxCell) && base.CellTemplate != null)
                 {
                     throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevComboBoxCell");
                 }

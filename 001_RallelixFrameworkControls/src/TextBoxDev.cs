@@ -247,41 +247,32 @@ namespace Rallelix.Framework.Controls
 
 
         private string _PlaceHolder = "";
-        private System.Windows.Forms.Label lblPlaceHolder = null;
 
         /// <summary>
-        /// Grey hint shown inside the box while it is empty.
+        /// Grey hint drawn inside the box while it is empty.
         /// </summary>
         [Category("DevComponent")]
         public string PlaceHolder
         {
             get { return _PlaceHolder; }
-            set
-            {
-                _PlaceHolder = value ?? "";
-                if (lblPlaceHolder == null)
-                {
-                    lblPlaceHolder = new System.Windows.Forms.Label();
-                    lblPlaceHolder.AutoSize = true;
-                    lblPlaceHolder.ForeColor = System.Drawing.Color.Gray;
-                    lblPlaceHolder.Location = new System.Drawing.Point(1, 1);
-                    lblPlaceHolder.Click += (sender, e) => this.Focus();
-                    this.Controls.Add(lblPlaceHolder);
-                }
-                lblPlaceHolder.Text = _PlaceHolder;
-                ShowPlaceHolder();
-            }
+            set { _PlaceHolder = value ?? ""; Invalidate(); }
         }
 
-        private void ShowPlaceHolder()
+        protected override void WndProc(ref Message m)
         {
-            if (lblPlaceHolder != null) lblPlaceHolder.Visible = this.Text == "" && _PlaceHolder != "";
+            base.WndProc(ref m);
+            // WM_PAINT: the hint is drawn over the box after it has painted itself.
+            if (m.Msg == 0x000F && this.Text == "" && _PlaceHolder != "")
+            {
+                using (System.Drawing.Graphics g = CreateGraphics())
+                    TextRenderer.DrawText(g, _PlaceHolder, Font, ClientRectangle, System.Drawing.Color.Gray, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
         }
 
         protected override void OnTextChanged(System.EventArgs e)
         {
             base.OnTextChanged(e);
-            ShowPlaceHolder();
+            Invalidate();
         }
 
         /// <summary>

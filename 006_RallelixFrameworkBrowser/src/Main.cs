@@ -55,7 +55,14 @@ namespace Rallelix.Framework.Browser
             Controls.Add(tabForms);
             Controls.Add(toolBar);
             Controls.Add(statusBar);
+        }
 
+        /// <summary>
+        /// The Menu screen opens once the window is on screen.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
             ShowForm(new Menu(), "메뉴");
         }
 

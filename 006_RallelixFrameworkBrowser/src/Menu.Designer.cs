@@ -230,7 +230,6 @@ namespace Rallelix.Framework.Browser
             // 
             this.tabPageAutoStartMenu.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tabPageAutoStartMenu.Controls.Add(this.treAutoStartMenu);
-            this.tabPageAutoStartMenu.ImageKey = "(없음)";
             this.tabPageAutoStartMenu.Location = new System.Drawing.Point(4, 22);
             this.tabPageAutoStartMenu.Name = "tabPageAutoStartMenu";
             this.tabPageAutoStartMenu.Padding = new System.Windows.Forms.Padding(3);
