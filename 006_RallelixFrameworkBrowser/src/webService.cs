@@ -60,12 +60,13 @@ namespace Rallelix.Framework.Browser
             {
                 // Compile the proxy code in C#
                 CodeDomProvider provider1 = CodeDomProvider.CreateProvider("CSharp");
-                string[] assemblyReferences = new string[2];
+                string[] assemblyReferences = new string[3];
                 assemblyReferences[0] = "System.Web.Services.dll";
                 assemblyReferences[1] = "System.Xml.dll";
+                assemblyReferences[2] = "System.Data.dll";
 
-                // Only these two assemblies are referenced; with no output path set the assembly
-                // is generated in a temporary location.
+                // System.Data holds the DataSet and DataTable types of the service's methods; with
+                // no output path set the assembly is generated in a temporary location.
                 CompilerParameters parms = new CompilerParameters(assemblyReferences);
                 CompilerResults results = provider1.CompileAssemblyFromDom(parms, unit);
                 // Each error is shown as two message boxes, and the loop does not stop execution,
