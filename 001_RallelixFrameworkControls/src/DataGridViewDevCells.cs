@@ -49,13 +49,23 @@ namespace Rallelix.Framework.Controls
         }
 
         /// <summary>
-        /// The editor takes the cell's number; an empty cell starts at Minimum.
+        /// The editor hands back its decimal Value as the formatted value, which is the cell's value.
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            if (formattedValue is decimal) return formattedValue;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        /// <summary>
+        /// The editor takes the cell's number; an empty cell starts at Minimum. The text box
+        /// cell's own initialization is not run: it would put its text box in place of this editor.
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             DataGridViewDevNumericBoxEditingControl box = DataGridView.EditingControl as DataGridViewDevNumericBoxEditingControl;
             if (box == null) return;
+            box.EditingControlDataGridView = DataGridView;
             box.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
             object v = GetValue(rowIndex);
             box.Value = SF.IsNullOrEmpty(v) ? Minimum : Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(v)));

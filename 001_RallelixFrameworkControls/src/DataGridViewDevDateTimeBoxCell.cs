@@ -138,8 +138,10 @@ namespace Rallelix.Framework.Controls
 
         public override void InitializeEditingControl(int rowIndex, Object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // The text box cell's own initialization is not run: it would put its text box in place
+            // of this cell's editor.
             DataGridViewDevDateTimeBoxEditingControl dateBox = DataGridView.EditingControl as DataGridViewDevDateTimeBoxEditingControl;
+            dateBox.EditingControlDataGridView = DataGridView;
 
             DateTime val;
             if (this.SaveDataType == TypeCode.String)

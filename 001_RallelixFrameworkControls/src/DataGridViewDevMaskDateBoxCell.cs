@@ -96,8 +96,10 @@ namespace Rallelix.Framework.Controls
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // The text box cell's own initialization is not run: it would put its text box in place
+            // of this cell's editor.
             DataGridViewDevMaskDateBoxEditingControl maskedTextBox = DataGridView.EditingControl as DataGridViewDevMaskDateBoxEditingControl;
+            maskedTextBox.EditingControlDataGridView = DataGridView;
             // The style is applied before the text is set, so the text is shown with the cell's
             // font and colours.
             maskedTextBox.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
