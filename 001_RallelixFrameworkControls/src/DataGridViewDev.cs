@@ -72,12 +72,25 @@ namespace Rallelix.Framework.Controls
             get { return dt; }
             set
             {
+                if (dt != null) dt.DefaultView.ListChanged -= DefaultView_ListChanged;
                 dt = value;
                 AutoGenerateColumns = AutoGenerateField;
                 DataSource = value;
+                if (dt != null) dt.DefaultView.ListChanged += DefaultView_ListChanged;
                 IsBinding = value != null;
                 QueryResultRowCount = value == null ? 0 : value.Rows.Count;
             }
+        }
+
+        /// <summary>
+        /// Mono's grid adds a second, unbound row when a row added through the view is committed;
+        /// the rows are then rebuilt from the view.
+        /// </summary>
+        private void DefaultView_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemAdded && BindingContext != null
+                && Rows.Count - (AllowUserToAddRows ? 1 : 0) > dt.DefaultView.Count)
+                ((CurrencyManager)BindingContext[dt]).Refresh();
         }
 
         /// <summary>

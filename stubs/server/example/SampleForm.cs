@@ -30,6 +30,7 @@ namespace Rallelix.Sample
             grdItem.Dock = DockStyle.Fill;
             grdItem.DataMode = DataMode.Edit;
             grdItem.AutoGenerateField = false;
+            grdItem.AllowUserToAddRows = false;
             grdItem.SPQueryName = "BP_Sample_Q";
             grdItem.SPSaveName = "BP_Sample_S";
             grdItem.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "ItemCode", HeaderText = "코드", AllowEmpty = false });
