@@ -17,6 +17,8 @@ namespace Rallelix.Framework.Browser
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception in a window's event handler is reported and the program goes on.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             if (RallelixUpdaterUtils.NewUpdaterExists()) RallelixUpdaterUtils.NewUpdaterApply();
 
