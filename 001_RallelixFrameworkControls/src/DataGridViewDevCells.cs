@@ -101,6 +101,19 @@ namespace Rallelix.Framework.Controls
             c.AllowBaseThema = AllowBaseThema; c.MaxLength = MaxLength; c.AddBlankLine = AddBlankLine;
             return c;
         }
+
+        /// <summary>
+        /// The shown text of a code: DisplayMember of the DataSource row whose ValueMember matches
+        /// (Mono's combo cell shows the code itself).
+        /// </summary>
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            System.Data.DataTable dt = DataSource as System.Data.DataTable;
+            if (dt != null && dt.Columns.Contains(ValueMember) && dt.Columns.Contains(DisplayMember))
+                foreach (System.Data.DataRow row in dt.Rows)
+                    if (string.Format("{0}", row[ValueMember]) == string.Format("{0}", value)) return row[DisplayMember].ToString();
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
     }
 
     /// <summary>

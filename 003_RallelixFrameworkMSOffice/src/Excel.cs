@@ -204,9 +204,9 @@ namespace Rallelix.Framework.MSOffice
             ProcessForm pf = new ProcessForm("엑셀 생성중입니다.", grdData.Rows.GetRowCount(DataGridViewElementStates.Visible));
             pf.Show();
 
-            int[] Indexes = new int[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
-            string[] PropertyNames = new string[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
-            string[] HeaderTexts = new string[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
+            int[] Indexes = new int[VisibleColumnCount(grdData)];
+            string[] PropertyNames = new string[VisibleColumnCount(grdData)];
+            string[] HeaderTexts = new string[VisibleColumnCount(grdData)];
             
             try
             {
@@ -269,9 +269,9 @@ namespace Rallelix.Framework.MSOffice
             ProcessForm pf = new ProcessForm("엑셀 생성중입니다.", grdData.Rows.GetRowCount(DataGridViewElementStates.Visible));
             pf.Show();
 
-            int[] Indexes = new int[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
-            string[] PropertyNames = new string[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
-            string[] HeaderTexts = new string[grdData.Columns.GetColumnCount(DataGridViewElementStates.Visible)];
+            int[] Indexes = new int[VisibleColumnCount(grdData)];
+            string[] PropertyNames = new string[VisibleColumnCount(grdData)];
+            string[] HeaderTexts = new string[VisibleColumnCount(grdData)];
             
             try
             {
@@ -318,6 +318,17 @@ namespace Rallelix.Framework.MSOffice
         }
 
         
+        /// <summary>
+        /// The grid's visible columns, counted one by one (Mono's GetColumnCount of visible columns
+        /// answers 0).
+        /// </summary>
+        private static int VisibleColumnCount(DataGridViewDev grdData)
+        {
+            int count = 0;
+            foreach (System.Windows.Forms.DataGridViewColumn column in grdData.Columns) if (column.Visible) count++;
+            return count;
+        }
+
         /// <summary>
         /// DataTable을 엑셀로생성해준다.
         /// </summary>
