@@ -148,6 +148,23 @@ namespace Rallelix.Framework.Tests
                 grid.DT.Rows[0]["Qty"] = 100;
                 main.ActiveScreen.ClickSave();
 
+                TextBoxDev name = (TextBoxDev)main.ActiveScreen.GetType().GetField("txtItemName").GetValue(main.ActiveScreen);
+                name.Text = "너";
+                System.Windows.Forms.Timer choose = new System.Windows.Forms.Timer { Interval = 200 };
+                choose.Tick += (sender, e) =>
+                {
+                    PopupBaseForm popup = Application.OpenForms.OfType<PopupBaseForm>().FirstOrDefault();
+                    if (popup == null || !popup.Modal) return;
+                    choose.Stop();
+                    DataGridViewDev found = popup.Controls.OfType<DataGridViewDev>().Single();
+                    found.CurrentCell = found[0, 0];
+                    popup.SetResult(found);
+                    popup.Close();
+                };
+                choose.Start();
+                ((FrameForm)main.ActiveScreen).CallPopupForControl(name, EventArgs.Empty);
+                Assert.Equal("너트", name.Text);
+
                 Assert.Contains(Dialogs.Close(() => ((FrameForm)main.ActiveScreen).ExecuteQuery("SELECT * FROM NoSuchTable", grid)), text => text.Contains("NoSuchTable"));
                 Assert.Contains(Dialogs.Close(() => main.FormOpen(true, "Sample", "None.dll", OpenType.InBrowser, null)), text => text.Contains("None.dll"));
             }

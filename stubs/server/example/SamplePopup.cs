@@ -23,6 +23,8 @@ namespace Rallelix.Sample
             panCondition.Controls.Add(txtItemName);
             grdItem.Dock = DockStyle.Fill;
             grdItem.ReadOnly = true;
+            grdItem.AutoGenerateField = false;
+            grdItem.AllowUserToAddRows = false;
             grdItem.SPQueryName = "BP_Sample_Q";
             grdItem.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "ItemCode", HeaderText = "코드" });
             grdItem.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "ItemName", HeaderText = "품명" });
