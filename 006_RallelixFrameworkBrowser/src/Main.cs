@@ -340,7 +340,7 @@ namespace Rallelix.Framework.Browser
         public void SetLastNotice(string Subject, bool IsNew)
         {
             lblNotice.Text = "공지: " + Subject;
-            lblNotice.ForeColor = IsNew ? Color.Red : SystemColors.ControlText;
+            lblNotice.LinkColor = IsNew ? Color.Red : Color.Blue;
         }
         #endregion
 
