@@ -758,7 +758,7 @@ namespace Rallelix.Framework.Controls
 		}
 
 		/// <summary>
-		/// A new container starts in Add mode with Normal state; both constructors call this after
+		/// A new container starts in Edit mode with UnChanged state; both constructors call this after
 		/// InitializeComponent.
 		/// </summary>
 		private void SetDefault()
@@ -1120,8 +1120,8 @@ namespace Rallelix.Framework.Controls
 								if (strErrorItem != "")
 									strErrorItem = strErrorItem + " , ";
 
-								// This is set to Modify here and is never reset to Normal, so the
-								// state stays Modify until the caller changes it.
+								// This is set to Changed here and is never reset to UnChanged, so the
+								// state stays Changed until the caller changes it.
 								strErrorItem = strErrorItem + devControl.BindingField;
 							}
 						}

@@ -255,7 +255,7 @@ namespace Rallelix.Framework.Controls
 								strErrorItem += box.BindingField;
 							}
 						}
-						// Any change in a bound value marks the container as Inserted; an
+						// Any change in a bound value marks the container as Changed; an
 						// unchanged row keeps its current state.
 						if (!object.Equals(dataSource.Rows[rowIndex][intI], box.EditValue))
 							dataState = DataState.Changed;
