@@ -19,9 +19,6 @@ namespace Rallelix.Framework.Browser
             Url = _Domain + "/" + _VitualPath + "/BaseService.asmx";
         }
 
-        [SoapDocumentMethod]
-        public string HelloWorld() { return (string)Invoke("HelloWorld", new object[0])[0]; }
-
         /// <summary>
         /// { OK, "YES" | "LastVersion" | "FileNotExists", bytes, last write time }
         /// </summary>

@@ -135,7 +135,7 @@ namespace Microsoft.Office.Interop.Excel
 
         internal void Add(string name)
         {
-            sheets.Add(new Worksheet(sheets.Count + 1, name));
+            sheets.Add(new _Worksheet(sheets.Count + 1, name));
         }
 
         internal _Worksheet Sheet(int index)
@@ -205,13 +205,6 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Worksheet : _Worksheet
-    {
-        internal Worksheet(int index, string name) : base(index, name)
-        {
-        }
-    }
-
     public class Range
     {
         private _Worksheet sheet;
@@ -242,7 +235,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object NumberFormatLocal
         {
-            get { return sheet.Formats.ContainsKey(first) ? sheet.Formats[first] : ""; }
             set { foreach (Tuple<int, int> key in Keys()) sheet.Formats[key] = value; }
         }
 

@@ -19,14 +19,19 @@ namespace Rallelix.Framework.Tests
         public const string Domain = "http://localhost";
         public const string VitualPath = "GITWebService";
 
-        public static string ServerPath
+        public static string RepositoryPath
         {
             get
             {
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (!File.Exists(Path.Combine(dir, "Rallelix.slnx"))) dir = Path.GetDirectoryName(dir);
-                return Path.Combine(dir, "stubs", "server", "GITWebService");
+                return dir;
             }
+        }
+
+        public static string ServerPath
+        {
+            get { return Path.Combine(RepositoryPath, "stubs", "server", "GITWebService"); }
         }
 
         /// <summary>
