@@ -43,12 +43,13 @@ namespace Rallelix.Framework.Controls
 
         /// <summary>
         /// The getter returns the decimal Value, not text. GetEditingControlFormattedValue returns
-        /// the same object.
+        /// the same object. The typed text is parsed first (Mono parses it only after a key press).
         /// </summary>
         public object EditingControlFormattedValue
         {
             get
             {
+                this.ValidateEditText();
                 return this.Value;
             }
             set

@@ -459,6 +459,26 @@ namespace Rallelix.Framework.Controls
 				this.Value = value;
 			}
 		}
+
+		/// <summary>
+		/// The edit starts from the shown check state (Mono's check box cell takes only a bool value
+		/// as checked, so a click on a TrueValue cell would check it again).
+		/// </summary>
+		public override void PrepareEditingCellForEdit(bool selectAll)
+		{
+			EditingCellFormattedValue = FormattedValue;
+			EditingCellValueChanged = true;
+		}
+
+		/// <summary>
+		/// A checked box stores TrueValue and an unchecked one FalseValue (Mono's check box cell
+		/// ignores them when it parses).
+		/// </summary>
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			if (formattedValue is bool && TrueValue != null) return (bool)formattedValue ? TrueValue : FalseValue;
+			return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
 	}
 
 }

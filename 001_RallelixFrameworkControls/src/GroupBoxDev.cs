@@ -248,7 +248,7 @@ namespace Rallelix.Framework.Controls
                     continue;
                 }
                 // 자식이 있으면,
-                else if (Con.HasChildren == true)
+                else if (Con.HasChildren == true && !(Con is Rallelix.Framework.Library.IDevControl))
                 {
                     this.DataBindingPerControl(Con.Controls);
                 }
@@ -281,7 +281,7 @@ namespace Rallelix.Framework.Controls
                     continue;
                 }
                 // 자식이 있으면,
-                else if (Con.HasChildren == true)
+                else if (Con.HasChildren == true && !(Con is Rallelix.Framework.Library.IDevControl))
                 {
                     this.DataUnBindingPerControl(Con.Controls, ref strErrorItem);
                 }
@@ -312,7 +312,7 @@ namespace Rallelix.Framework.Controls
                         }
 
                         // 원본데이터에 값을 넣어줌,
-                        if (!object.Equals(this.dataSource.Rows[this.rowIndex][intCol], con.EditValue))
+                        if (!object.Equals(this.dataSource.Rows[this.rowIndex][intCol], con.EditValue) && Convert.ToString(this.dataSource.Rows[this.rowIndex][intCol]) != Convert.ToString(con.EditValue))
                             this.dataState = Rallelix.Framework.Library.DataState.Changed;
                         this.dataSource.Rows[this.rowIndex][intCol] = con.EditValue;
                     }

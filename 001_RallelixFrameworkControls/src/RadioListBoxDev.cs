@@ -230,12 +230,9 @@ namespace Rallelix.Framework.Controls
 			get { return this.Enabled; }
 			set { this.Enabled = value; }
 		}
-		/// <summary>
-		/// Maps to the control's Text, not to Value.
-		/// </summary>
 		public object EditValue {
-			get { return this.Text; }
-			set { this.Text = value.ToString(); }
+			get { return this.Value; }
+			set { this.Value = value; }
 		}
 		/// <summary>
 		/// Always reads null and ignores assignment. Options come only through DataSource.

@@ -190,15 +190,15 @@ namespace Rallelix.Framework.Controls
 		{
 			foreach (Control item in Cons)
 			{
-				// Labels are skipped even when they have children; any other control with children
-				// is searched recursively, so only leaf controls implementing IDevControl are
-				// bound.
+				// Labels are skipped even when they have children; an IDevControl is bound even
+				// when it has child controls, and any other control with children is searched
+				// recursively.
 				if (item.GetType() == typeof(LabelDev))
 				{
 
 				}
 				//재귀 호출
-				else if (item.HasChildren)
+				else if (item.HasChildren && !(item is IDevControl))
 				{
 					DataBindingPerControl(item.Controls);
 				}
@@ -231,7 +231,7 @@ namespace Rallelix.Framework.Controls
 
 				}
 				//재귀 호출
-				else if (item.HasChildren)
+				else if (item.HasChildren && !(item is IDevControl))
 				{
 					DataUnBindingPerControl(item.Controls, ref strErrorItem);
 				}
@@ -256,8 +256,8 @@ namespace Rallelix.Framework.Controls
 							}
 						}
 						// Any change in a bound value marks the container as Changed; an
-						// unchanged row keeps its current state.
-						if (!object.Equals(dataSource.Rows[rowIndex][intI], box.EditValue))
+						// unchanged row keeps its current state, and equal text is no change.
+						if (!object.Equals(dataSource.Rows[rowIndex][intI], box.EditValue) && Convert.ToString(dataSource.Rows[rowIndex][intI]) != Convert.ToString(box.EditValue))
 							dataState = DataState.Changed;
 
 						dataSource.Rows[rowIndex][intI] = box.EditValue;

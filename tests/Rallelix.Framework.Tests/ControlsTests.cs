@@ -12,14 +12,14 @@ namespace Rallelix.Framework.Tests
     {
         public static TheoryData<string> Containers = new TheoryData<string> { "PanelDev", "GroupBoxDev", "SplitContainerDev", "TabControlDev" };
 
-        private static Control MakeContainer(string kind, Control name, Control memo)
+        private static Control MakeContainer(string kind, Control name, params Control[] rest)
         {
             switch (kind)
             {
-                case "PanelDev": { PanelDev c = new PanelDev(); c.Controls.Add(name); c.Controls.Add(memo); return c; }
-                case "GroupBoxDev": { GroupBoxDev c = new GroupBoxDev(); c.Controls.Add(name); c.Controls.Add(memo); return c; }
-                case "SplitContainerDev": { SplitContainerDev c = new SplitContainerDev(); c.Panel1.Controls.Add(name); c.Panel2.Controls.Add(memo); return c; }
-                default: { TabControlDev c = new TabControlDev(); TabPage page = new TabPage(); page.Controls.Add(name); page.Controls.Add(memo); c.TabPages.Add(page); return c; }
+                case "PanelDev": { PanelDev c = new PanelDev(); c.Controls.Add(name); c.Controls.AddRange(rest); return c; }
+                case "GroupBoxDev": { GroupBoxDev c = new GroupBoxDev(); c.Controls.Add(name); c.Controls.AddRange(rest); return c; }
+                case "SplitContainerDev": { SplitContainerDev c = new SplitContainerDev(); c.Panel1.Controls.Add(name); c.Panel2.Controls.AddRange(rest); return c; }
+                default: { TabControlDev c = new TabControlDev(); TabPage page = new TabPage(); page.Controls.Add(name); page.Controls.AddRange(rest); c.TabPages.Add(page); return c; }
             }
         }
 
@@ -28,9 +28,20 @@ namespace Rallelix.Framework.Tests
             DataTable dt = new DataTable("T");
             dt.Columns.Add("Name");
             dt.Columns.Add("Memo");
-            dt.Rows.Add(name, memo);
+            dt.Columns.Add("Qty", typeof(int));
+            dt.Columns.Add("Kind");
+            dt.Rows.Add(name, memo, 250, "A");
             dt.AcceptChanges();
             return dt;
+        }
+
+        private static DataTable Codes(params string[] codeAndName)
+        {
+            DataTable codes = new DataTable("Codes");
+            codes.Columns.Add("Code");
+            codes.Columns.Add("CodeName");
+            for (int i = 0; i < codeAndName.Length; i += 2) codes.Rows.Add(codeAndName[i], codeAndName[i + 1]);
+            return codes;
         }
 
         [Theory]
@@ -39,19 +50,28 @@ namespace Rallelix.Framework.Tests
         {
             TextBoxDev txtName = new TextBoxDev { BindingField = "Name", AllowEmpty = false };
             TextBoxDev txtMemo = new TextBoxDev { BindingField = "Memo" };
-            Control container = MakeContainer(kind, txtName, txtMemo);
+            NumericBoxDev numQty = new NumericBoxDev { BindingField = "Qty", Maximum = 1000 };
+            RadioListBoxDev rdoKind = new RadioListBoxDev { BindingField = "Kind", ValueMember = "Code", DisplayMember = "CodeName" };
+            rdoKind.DataSource = Codes("A", "가", "B", "나");
+            Control container = MakeContainer(kind, txtName, txtMemo, numQty, rdoKind);
             IDevContainerDataBinder binder = (IDevContainerDataBinder)container;
             IDevContainer state = (IDevContainer)container;
             DataTable dt = Row("kim", "a");
 
             binder.DataBinding(dt, 0);
             Assert.Equal("kim", txtName.Text);
+            Assert.Equal(250m, numQty.Value);
+            Assert.Equal("A", rdoKind.Value);
             Assert.True(binder.DataUnBinding());
             Assert.Equal(DataState.UnChanged, state.DataState);
 
             txtMemo.Text = "b";
+            numQty.Value = 300;
+            rdoKind.Value = "B";
             Assert.True(binder.DataUnBinding());
             Assert.Equal("b", dt.Rows[0]["Memo"]);
+            Assert.Equal(300, dt.Rows[0]["Qty"]);
+            Assert.Equal("B", dt.Rows[0]["Kind"]);
             Assert.Equal(DataRowState.Modified, dt.Rows[0].RowState);
             Assert.Equal(DataState.Changed, state.DataState);
 
@@ -63,6 +83,10 @@ namespace Rallelix.Framework.Tests
             binder.DataClear();
             Assert.Equal(1, dt.Rows.Count);
             Assert.Equal("", txtMemo.Text);
+            txtMemo.Text = "c";
+            if (container is TabControlDev tab) tab.DataClearAll();
+            if (container is PanelDev panel) panel.DataClearAll();
+            if (kind == "TabControlDev" || kind == "PanelDev") Assert.Equal("", txtMemo.Text);
 
             DataTable other = Row("lee", "c");
             binder.DataBinding(other, 0);
@@ -87,11 +111,15 @@ namespace Rallelix.Framework.Tests
             DataGridViewDev grid = new DataGridViewDev { AutoGenerateField = false };
             grid.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "Code", DataPropertyName = "Code", AllowEmpty = false, HeaderText = "Code" });
             grid.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "Qty", DataPropertyName = "Qty" });
+            grid.Columns.Add(new DataGridViewDevComboBoxColumn { BindingField = "UseYN", DataSourceBinding = Codes("Y", "사용", "N", "미사용") });
+            grid.Columns.Add(new DataGridViewDevCheckBoxColumn { BindingField = "Chk", DataPropertyName = "Chk", DataSourceBinding = Codes("TRUE", "Y", "FALSE", "N") });
             DataTable dt = new DataTable("T");
             dt.Columns.Add("Code");
             dt.Columns.Add("Qty", typeof(int));
-            dt.Rows.Add("A", 1);
-            dt.Rows.Add("B", 2);
+            dt.Columns.Add("UseYN");
+            dt.Columns.Add("Chk");
+            dt.Rows.Add("A", 1, "Y", "N");
+            dt.Rows.Add("B", 2, "Y", "Y");
             dt.AcceptChanges();
             using (Form form = Show(grid))
             {
@@ -108,6 +136,7 @@ namespace Rallelix.Framework.Tests
                 grid.EditingControl.Text = "7";
                 grid.Commit();
                 Assert.Equal(7, dt.Rows[1]["Qty"]);
+
                 dt.Rows.Add(null, 3);
                 Assert.Equal(2, grid.ModifiedRow);
                 Assert.Equal(DataState.Changed, grid.DataState);
@@ -118,6 +147,27 @@ namespace Rallelix.Framework.Tests
                 Assert.Equal("", grid[0, 0].ErrorText);
                 dt.Rows[2]["Code"] = "C";
                 Assert.True(grid.ValidationCheck());
+
+                grid.CurrentCell = grid[2, 0];
+                grid.BeginEdit(true);
+                ComboBox combo = (ComboBox)grid.EditingControl;
+                Assert.Equal("사용", combo.Text);
+                combo.SelectedIndex = combo.FindStringExact("미사용");
+                grid.Commit();
+                Assert.Equal("N", dt.Rows[0]["UseYN"]);
+
+                foreach (int row in new[] { 0, 1 })
+                {
+                    grid.CurrentCell = grid[3, row];
+                    System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(3, row, false);
+                    MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                    foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+                    grid.Commit();
+                }
+                Assert.Equal("Y", dt.Rows[0]["Chk"]);
+                Assert.Equal("N", dt.Rows[1]["Chk"]);
+                Assert.Equal(true, grid[3, 0].FormattedValue);
             }
         }
 
@@ -144,11 +194,11 @@ namespace Rallelix.Framework.Tests
         [Fact]
         public void Numeric_date_time_and_mask_date_cells_take_and_give_back_values()
         {
-            Assert.Equal(42m, Convert.ToDecimal(EditCell(new DataGridViewDevNumericBoxColumn(), 5m, c =>
+            Assert.Equal(7m, Convert.ToDecimal(EditCell(new DataGridViewDevNumericBoxColumn(), 5m, c =>
             {
                 NumericUpDown box = Assert.IsType<DataGridViewDevNumericBoxEditingControl>(c);
                 Assert.Equal(5m, box.Value);
-                box.Value = 42;
+                box.Text = "7";
             })));
 
             DataGridViewDevDateTimeBoxColumn dateColumn = new DataGridViewDevDateTimeBoxColumn();
@@ -169,12 +219,7 @@ namespace Rallelix.Framework.Tests
         [Fact]
         public void ComboBoxDev_and_RadioListBoxDev_select_by_value()
         {
-            DataTable codes = new DataTable("UseYN");
-            codes.Columns.Add("Code");
-            codes.Columns.Add("CodeName");
-            codes.Rows.Add("Y", "사용");
-            codes.Rows.Add("N", "미사용");
-            codes.Rows.Add("X", "폐기");
+            DataTable codes = Codes("Y", "사용", "N", "미사용", "X", "폐기");
 
             ComboBoxDev combo = new ComboBoxDev { AllowEmpty = false, AddBlankText = "-없음-", UserRowFilter = "Code <> 'X'" };
             RadioListBoxDev radio = new RadioListBoxDev { ValueMember = "Code", DisplayMember = "CodeName" };
