@@ -32,28 +32,33 @@ namespace Rallelix.Framework.Tests
         }
 
         [Fact]
-        public void A_table_is_written_and_read_back_with_and_without_text_mode()
+        public void A_table_is_written_read_back_changed_and_saved_by_one_instance_with_and_without_text_mode()
         {
             string path = TempFile();
-            new Excel().WriteDataTable(path, Items(), true, false);
-            Excel reader = new Excel();
-            reader.FileOpen(path, false);
-            Assert.Equal(new[] { "Sheet1" }, reader.GetSheetNames());
-            reader.SelectSheet(1, true);
-            DataTable back = reader.ReadRowRange(1, 3);
+            Excel excel = new Excel();
+            excel.WriteDataTable(path, Items(), true, false);
+            excel.FileOpen(path, false);
+            Assert.Equal(new[] { "Sheet1" }, excel.GetSheetNames());
+            excel.SelectSheet(1, true);
+            DataTable back = excel.ReadRowRange(1, 100);
             Assert.Equal(new[] { "Code", "Name", "Qty", "UseYN" }, back.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new object[] { "7", "볼트", "1234", "Y" }, back.Rows[0].ItemArray);
             Assert.Equal(2, back.Rows.Count);
+            excel.SetCellValue("B2", "와셔");
+            excel.Save();
+            excel.Close();
 
-            reader.SelectSheet(1, false);
-            Assert.Equal("Code", reader.ReadRow(1).Rows[0]["A"]);
-            reader.Close();
+            excel.FileOpen(path, false);
+            excel.SelectSheet(1, false);
+            Assert.Equal("Code", excel.ReadRow(1).Rows[0]["A"]);
+            Assert.Equal("와셔", excel.GetCellValue("B2"));
 
-            Excel text = new Excel { FullTextMode = true };
-            text.WriteDataTable(path, Items(), false, false);
-            text.FileOpen(path, false);
-            Assert.Equal("007", text.GetCellValue(1, 1));
-            text.Close();
+            excel.FullTextMode = true;
+            excel.WriteDataTable(path, Items(), false, false);
+            excel.FileOpen(path, false);
+            excel.SelectSheet(1, true);
+            Assert.Equal("007", excel.GetCellValue(1, 1));
+            excel.Close();
             File.Delete(path);
         }
 
@@ -83,6 +88,7 @@ namespace Rallelix.Framework.Tests
                 Excel excel = new Excel();
                 excel.WriteGrid(path, grid, true, false);
                 excel.FileOpen(path, false);
+                excel.SelectSheet(1, false);
                 Assert.Equal("코드", excel.GetCellValue(1, 1));
                 Assert.Equal("1234", excel.GetCellValue(2, 2));
                 Assert.Equal("Y", excel.GetCellValue(2, 3));
@@ -90,6 +96,7 @@ namespace Rallelix.Framework.Tests
 
                 excel.GridToExcel(path, grid, true, false, true);
                 excel.FileOpen(path, false);
+                excel.SelectSheet(1, false);
                 Assert.Equal("Qty", excel.GetCellValue(1, 2));
                 Assert.Equal("1234", excel.GetCellValue(2, 2));
                 Assert.Equal("미사용", excel.GetCellValue(3, 3));
