@@ -9,8 +9,8 @@ namespace Rallelix.Framework.Browser
     static class Program
     {
         /// <summary>
-        /// Applies a staged updater, signs in against a server of Server.cfg, checks the chosen
-        /// service for newer files and opens the browser window.
+        /// Applies a staged updater, signs in against a server of Server.cfg, brings the updater up
+        /// to date, checks the chosen service for newer files and opens the browser window.
         /// </summary>
         [STAThread]
         static void Main()
@@ -33,7 +33,9 @@ namespace Rallelix.Framework.Browser
 
             try
             {
-                if (new UtilBrowser(new WebServiceBase(domain, vitualPath)).UpdateCheck(Application.StartupPath))
+                UtilBrowser util = new UtilBrowser(new WebServiceBase(domain, vitualPath));
+                util.UpdateDownloadUpdater(Application.StartupPath);
+                if (util.UpdateCheck(Application.StartupPath))
                     MessageBox.Show("서버에 새로운 파일이 있습니다. 업데이트 후 다시 실행하세요.", "업데이트");
             }
             catch (Exception ex)

@@ -124,13 +124,16 @@ namespace Rallelix.Framework.Tests
                 Assert.False(util.UpdateCheckSimple(client));
 
                 File.WriteAllText(Path.Combine(update, "RallelixUpdater.exe"), "updater");
+                Assert.False(util.UpdateCheck(client));
+                Assert.False(util.UpdateCheckSimple(client));
                 Assert.True(util.UpdateDownloadUpdater(client));
                 Assert.Equal("updater", File.ReadAllText(Path.Combine(client, "RallelixUpdater.exe")));
                 Assert.False(util.UpdateDownloadUpdater(client));
             }
             finally
             {
-                Directory.Delete(update, true);
+                File.Delete(Path.Combine(update, "Rallelix.Sample.txt"));
+                File.Delete(Path.Combine(update, "RallelixUpdater.exe"));
                 Directory.Delete(client, true);
             }
         }

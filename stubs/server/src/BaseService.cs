@@ -73,9 +73,14 @@ namespace Rallelix.StubServer
             return dt;
         }
 
+        /// <summary>
+        /// The update folder's files but the updater, which the client leaves out of its list and
+        /// fetches through UpdateDownloadUpdater.
+        /// </summary>
         private string[] UpdateFiles()
         {
-            return Directory.Exists(UpdatePath) ? Directory.GetFiles(UpdatePath, "*", SearchOption.AllDirectories) : new string[0];
+            string[] files = Directory.Exists(UpdatePath) ? Directory.GetFiles(UpdatePath, "*", SearchOption.AllDirectories) : new string[0];
+            return files.Where(file => !string.Equals(Path.GetFileName(file), "RallelixUpdater.exe", StringComparison.OrdinalIgnoreCase)).ToArray();
         }
 
         /// <summary>
