@@ -312,7 +312,7 @@ namespace Rallelix.Framework.Controls
                         }
 
                         // 원본데이터에 값을 넣어줌,
-                        if (!object.Equals(this.dataSource.Rows[this.rowIndex][intCol], con.EditValue) && Convert.ToString(this.dataSource.Rows[this.rowIndex][intCol]) != Convert.ToString(con.EditValue))
+                        if (!Rallelix.Framework.Library.SF.IsSameValue(this.dataSource.Rows[this.rowIndex][intCol], con.EditValue))
                             this.dataState = Rallelix.Framework.Library.DataState.Changed;
                         this.dataSource.Rows[this.rowIndex][intCol] = con.EditValue;
                     }

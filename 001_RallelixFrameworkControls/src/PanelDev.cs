@@ -290,10 +290,8 @@ namespace Rallelix.Framework.Controls
                                 }
                             }
 
-                            // A value that differs from the bound row marks the container Changed; an
-                            // unedited number reads back as another type (250m for the row's 250), so
-                            // equal text is no change.
-                            if (!object.Equals(dataSource.Rows[rowIndex][Index], ctlDev.EditValue) && Convert.ToString(dataSource.Rows[rowIndex][Index]) != Convert.ToString(ctlDev.EditValue))  
+                            // A value that differs from the bound row marks the container Changed.
+                            if (!SF.IsSameValue(dataSource.Rows[rowIndex][Index], ctlDev.EditValue))  
                                 dataState = DataState.Changed;//데이터 변경 저장
                                                         
                             //long 형변환

@@ -1126,7 +1126,7 @@ namespace Rallelix.Framework.Controls
 							}
 						}
 						// 데이터를 수정했는지 검사
-						if (!object.Equals(dataSource.Rows[rowIndex][index], devControl.EditValue) && Convert.ToString(dataSource.Rows[rowIndex][index]) != Convert.ToString(devControl.EditValue))
+						if (!SF.IsSameValue(dataSource.Rows[rowIndex][index], devControl.EditValue))
 							dataState = DataState.Changed;
 
 						//바인딩

@@ -256,8 +256,8 @@ namespace Rallelix.Framework.Controls
 							}
 						}
 						// Any change in a bound value marks the container as Changed; an
-						// unchanged row keeps its current state, and equal text is no change.
-						if (!object.Equals(dataSource.Rows[rowIndex][intI], box.EditValue) && Convert.ToString(dataSource.Rows[rowIndex][intI]) != Convert.ToString(box.EditValue))
+						// unchanged row keeps its current state.
+						if (!SF.IsSameValue(dataSource.Rows[rowIndex][intI], box.EditValue))
 							dataState = DataState.Changed;
 
 						dataSource.Rows[rowIndex][intI] = box.EditValue;

@@ -82,7 +82,8 @@ namespace Rallelix.Framework.MSOffice
             {
                 _IWorkbook = _IExcel.Workbooks.Open(_FilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 // A new workbook starts with no sheet selected and no table read.
-                _IWorksheet = null; _dtData = null;
+                _IWorksheet = null;
+                _dtData = null;
                 _IExcel.Visible = _Visible;
 
             }

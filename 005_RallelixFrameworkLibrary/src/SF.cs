@@ -14,5 +14,14 @@ namespace Rallelix.Framework.Library
         {
             return value == null || value is DBNull || value.ToString() == "";
         }
+
+        /// <summary>
+        /// Equal values, or values of other types with the same text: an unedited number reads back
+        /// as another type (a NumericBoxDev's 250m for the row's 250).
+        /// </summary>
+        public static bool IsSameValue(object a, object b)
+        {
+            return object.Equals(a, b) || Convert.ToString(a) == Convert.ToString(b);
+        }
     }
 }
