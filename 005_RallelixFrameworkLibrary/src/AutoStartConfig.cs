@@ -59,6 +59,10 @@ namespace Rallelix.Framework.Library
             string CfgFileName = _BasePath + @"\" + _ConfigFileName;
             string ElementName = System.IO.Path.GetFileNameWithoutExtension(CfgFileName);
 
+            // Clearing first keeps rows from an earlier load from mixing with the new file, or
+            // from being written into it when it does not exist yet.
+            ds.Clear();
+
             /// 파일이 없을 경우에는 False
             if (!File.Exists(CfgFileName))
             {
@@ -67,8 +71,6 @@ namespace Rallelix.Framework.Library
                 return false;
             }
 
-            // Clearing first keeps rows from an earlier load from mixing with the new file.
-            ds.Clear();
             ds.ReadXml(CfgFileName);
 
             return true;

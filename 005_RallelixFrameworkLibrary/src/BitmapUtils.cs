@@ -76,6 +76,7 @@ namespace Rallelix.Framework.Library
       Graphics graphics = Graphics.FromImage(result);
       graphics.DrawImage(source, new Rectangle(0, 0, result.Width, result.Height),
           new Rectangle(sx, sy, result.Width, result.Height), GraphicsUnit.Pixel);
+      graphics.Dispose();
 
       return result;
     }
@@ -94,6 +95,7 @@ namespace Rallelix.Framework.Library
       Graphics graphics = Graphics.FromImage(result);
       graphics.DrawImage(source, new Rectangle(d_sx, d_sy, result.Width, result.Height),
           new Rectangle(sx, sy, result.Width, result.Height), GraphicsUnit.Pixel);
+      graphics.Dispose();
 
       return result;
     }
@@ -138,6 +140,7 @@ namespace Rallelix.Framework.Library
 
       Rectangle rect = new Rectangle(iStart, jStart, s.Width, s.Height);
       gp.DrawImage(mg, rect, 0, 0, mg.Width, mg.Height, GraphicsUnit.Pixel);
+      gp.Dispose();
 
       return cutThumbnail;
     }
@@ -188,7 +191,7 @@ namespace Rallelix.Framework.Library
     // msdn
     public static ImageCodecInfo GetEncoder(ImageFormat format)
     {
-      ImageCodecInfo[] encoders = ImageCodecInfo.GetImageDecoders();
+      ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
       foreach (ImageCodecInfo encoder in encoders)
       {
         if (encoder.FormatID == format.Guid)
@@ -349,6 +352,7 @@ namespace Rallelix.Framework.Library
 
       //dispose the Graphics object
       g.Dispose();
+      attributes.Dispose();
       // Each channel holds 0.3R + 0.59G + 0.11B, and alpha passes through unchanged. Example:
       // (200,100,0) becomes 119 in every channel.
       return newBitmap;
@@ -400,9 +404,9 @@ namespace Rallelix.Framework.Library
       Graphics g2 = Graphics.FromImage(img);
       foreach (Bitmap bmp in bmps)
       {
-        // DrawImage with a Point scales by the image's resolution, so a bitmap with a different
-        // DPI is drawn at another pixel size.
-        g2.DrawImage(bmp, new Point(left, 0));
+        // Drawn at its pixel size: DrawImage with only a Point would scale by the image's
+        // resolution.
+        g2.DrawImage(bmp, new Rectangle(left, 0, bmp.Width, bmp.Height));
         left += bmp.Width;
       }
 
@@ -431,7 +435,7 @@ namespace Rallelix.Framework.Library
       Graphics g = Graphics.FromImage(img);
       foreach (Bitmap bmp in bmps)
       {
-        g.DrawImage(bmp, new Point(0, top));
+        g.DrawImage(bmp, new Rectangle(0, top, bmp.Width, bmp.Height));
         top += bmp.Height;
       }
 

@@ -160,9 +160,8 @@ namespace Rallelix.Framework.Library
 					case "I":
 						foreach (DataRow dr in prodbdtParaList.Rows)
 						{
-							// Every parameter row needs a numeric length that fits in a short, or
-							// Parse throws.
-							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString()), dr["PARAMETER_NAME"].ToString().Replace("@",""));
+							// A parameter without a length (a number or a date) is added with size 0.
+							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), (SF.IsNullOrEmpty(dr["CHARACTER_MAXIMUM_LENGTH"]) ? (short)0 : short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString())), dr["PARAMETER_NAME"].ToString().Replace("@",""));
 						}
 						// Schema mode ignores the supplied values and sends an empty string for
 						// every parameter. Only @QueryType carries a value.
@@ -175,7 +174,7 @@ namespace Rallelix.Framework.Library
 					default:
 						foreach (DataRow dr in prodbdtParaList.Rows)
 						{
-							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString()), dr["PARAMETER_NAME"].ToString().Replace("@", ""));
+							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), (SF.IsNullOrEmpty(dr["CHARACTER_MAXIMUM_LENGTH"]) ? (short)0 : short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString())), dr["PARAMETER_NAME"].ToString().Replace("@", ""));
 						}
 						if(dtPara.Rows.Count > 0)
 						{

@@ -154,7 +154,7 @@ namespace Rallelix.Framework.Library
             dtodel.Rows[0]["ErrorMsg"] = _se.Message;
             dtodel.Rows[0]["ErrorQuery"] = "";
 
-            dtodel.Rows[0]["SqlErrorCode"] = _se.Errors.ToString();
+            dtodel.Rows[0]["SqlErrorCode"] = _se.Number.ToString();
             dtodel.Rows[0]["ErrorState"] = _se.State;
 
             return dtodel;
@@ -171,7 +171,7 @@ namespace Rallelix.Framework.Library
             dtodel.Rows[0]["ErrorMsg"] = _se.Message;
             dtodel.Rows[0]["ErrorQuery"] = _se.Source;
 
-            dtodel.Rows[0]["SqlErrorCode"] = _se.Errors.ToString();
+            dtodel.Rows[0]["SqlErrorCode"] = _se.Errors.Count > 0 ? _se.Errors[0].NativeError.ToString() : "";
             dtodel.Rows[0]["ErrorState"] = 0;
 
             return dtodel;

@@ -35,16 +35,17 @@ namespace Rallelix.Framework.Library
     }
 
     /// <summary>
-    /// The current updater is deleted before the staged one is moved into its place. If the move
-    /// then fails, no updater file is left. The delete throws while the updater is running.
+    /// The staged updater replaces the current one in a single step, so a failure leaves the
+    /// current updater in place; with no current updater it is moved into place. The replace
+    /// throws while the updater is running.
     /// </summary>
     public static void NewUpdaterApply()
     {
       try
       {
-        if (File.Exists(GetUpdaterFilePath()))
+        if (File.Exists(GetUpdaterFilePath()) && NewUpdaterExists())
         {
-          File.Delete(GetUpdaterFilePath());
+          File.Replace(GetNewUpdaterFilePath(), GetUpdaterFilePath(), null);
         }
       }
       catch (Exception e)

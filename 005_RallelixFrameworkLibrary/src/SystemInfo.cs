@@ -26,13 +26,15 @@ namespace Rallelix.Framework.Library
         /// </summary>
         public static string GetCPUName()
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Processor");
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Processor"))
+            using (ManagementObjectCollection processors = searcher.Get())
             {
-                // Only the first processor returned is reported; on a multi-socket machine the
-                // other sockets are ignored.
-                return string.Format("{0}", queryObj["Name"]);
+                foreach (ManagementObject queryObj in processors)
+                {
+                    // Only the first processor returned is reported; on a multi-socket machine the
+                    // other sockets are ignored.
+                    return string.Format("{0}", queryObj["Name"]);
+                }
             }
             // Returned when the query finds no processor.
             return "";
@@ -55,9 +57,8 @@ namespace Rallelix.Framework.Library
         /// </summary>
         public static string GetOSBit()
         {
-            // This checks the bitness of the running process, not of the operating system, so a
-            // 32-bit process on 64-bit Windows reports "32".
-            if (IntPtr.Size == 8)
+            // The operating system's bitness, so a 32-bit process on 64-bit Windows reports "64".
+            if (Environment.Is64BitOperatingSystem)
                 return "64";
             else
                 return "32";
@@ -75,11 +76,14 @@ namespace Rallelix.Framework.Library
             string Query = "SELECT Capacity FROM Win32_PhysicalMemory";
 
             // Win32_PhysicalMemory에서 용량을 가져옵니다.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(Query);
-            foreach (ManagementObject WniPART in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(Query))
+            using (ManagementObjectCollection modules = searcher.Get())
             {
-                // Capacity의 값을 추가합니다.
-                Capacity += Convert.ToInt64(WniPART.Properties["Capacity"].Value);
+                foreach (ManagementObject WniPART in modules)
+                {
+                    // Capacity의 값을 추가합니다.
+                    Capacity += Convert.ToInt64(WniPART.Properties["Capacity"].Value);
+                }
             }
 
             // The thresholds are strict, so exactly 1024 MB falls to the MB branch and prints
@@ -117,10 +121,12 @@ namespace Rallelix.Framework.Library
         /// </summary>
         public static string GetWanIp()
         {
-            WebClient webClient = new WebClient();
-            // Blocks until the service answers and throws on network failure; nothing here catches
-            // it.
-            return webClient.DownloadString("http://vendor.example/ip.php");
+            using (WebClient webClient = new WebClient())
+            {
+                // Blocks until the service answers and throws on network failure; nothing here
+                // catches it.
+                return webClient.DownloadString("http://vendor.example/ip.php");
+            }
         }
 
         /// <summary>
@@ -163,9 +169,8 @@ namespace Rallelix.Framework.Library
                 addrs = null;
             }
 
-            // When no IPv4 address exists, ips[0] is still null, so the method returns null rather
-            // than "".
-            return ips.Length == 0 ? "" : ips[0];
+            // When no IPv4 address exists, ips[0] is still null, and "" is returned.
+            return ips.Length == 0 ? "" : ips[0] ?? "";
         }
 
 

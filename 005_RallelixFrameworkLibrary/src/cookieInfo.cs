@@ -119,11 +119,13 @@ namespace Rallelix.Framework.Library
             // The old container is replaced, not merged, so cookies not in the string are lost.
             Cookie = new CookieContainer();
 
-            // An empty segment, such as one left by a trailing ';', gives an empty name, and the
-            // Cookie constructor throws on an empty name.
+            // An empty segment, such as one left by a trailing ';', is skipped: the Cookie
+            // constructor throws on an empty name.
             string[] cookies = CookieString.Split(';');
             for (int z = 0; z < cookies.Length; z++)
             {
+                if (cookies[z].Trim() == "") continue;
+
                 // Splitting on '=' and joining parts from index 2 back on keeps values that
                 // contain '='. For example, "t=a=b" gives name "t" and value "a=b".
                 string[] onecookie = cookies[z].Split('=');

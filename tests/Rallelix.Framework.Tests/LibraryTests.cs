@@ -54,6 +54,8 @@ namespace Rallelix.Framework.Tests
             AutoStartConfig.Remove("F01");
             Assert.True(AutoStartConfig.LoadConfigFile(dir, "AutoStart.cfg"));
             Assert.Equal(new[] { "F02" }, AutoStartConfig.GetMenuIDList());
+            Assert.False(AutoStartConfig.LoadConfigFile(TempDir(), "AutoStart.cfg"));
+            Assert.Empty(AutoStartConfig.GetMenuIDList());
         }
 
         [Fact]
@@ -121,6 +123,8 @@ namespace Rallelix.Framework.Tests
             CookieCollection cookies = second.Cookie.GetCookies(new Uri("http://www.itembank.co.kr/"));
             Assert.Equal("1", cookies["a"].Value);
             Assert.Equal("x=y", cookies["t"].Value);
+            second.SetCookieFromString("a=2; ");
+            Assert.Equal("2", second.Cookie.GetCookies(new Uri("http://www.itembank.co.kr/"))["a"].Value);
             Assert.Throws<Exception>(() => box.SetCookie("BAY", "lee", new CookieContainer()));
         }
 
