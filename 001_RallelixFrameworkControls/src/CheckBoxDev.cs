@@ -152,11 +152,11 @@ namespace Rallelix.Framework.Controls
 			}
 			set
 			{
-				// Any value that matches neither code, including an empty string, leaves the box
-				// unchecked; a null value throws here because ToString is called on it.
-				if (_CheckValue == value.ToString())
+				// Any value that matches neither code, including an empty string or null, leaves
+				// the box unchecked.
+				if (_CheckValue == string.Format("{0}", value))
 					this.Checked = true;
-				else if (_UnCheckValue == value.ToString())
+				else if (_UnCheckValue == string.Format("{0}", value))
 					this.Checked = false;
 				else
 					this.Checked = false;
@@ -208,13 +208,15 @@ namespace Rallelix.Framework.Controls
 		/// <param name="e"></param>
 		protected void OnPaintBorder(PaintEventArgs e)
 		{
+			Pen pen = new Pen(borderColor);
 			// Lines run from the clip origin using the full control size, so each side spans the
 			// whole control; the far edges use Width - 1 and Height - 1 to stay inside the client
 			// area.
-			e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
-			e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
-			e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
-			e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+			e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
+			e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
+			e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
+			e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+			pen.Dispose();
 
 		}
 		protected override void WndProc(ref Message m)
@@ -228,7 +230,8 @@ namespace Rallelix.Framework.Controls
 					//메시지 처리 상황을 기본값으로
 					base.WndProc(ref m);
 					//컨트롤의 폼을 클라이언트 사각형으로 표시
-					OnPaintBorder(new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle));
+					using (Graphics graphics = this.CreateGraphics())
+						OnPaintBorder(new PaintEventArgs(graphics, this.ClientRectangle));
 					break;
 				default:
 					base.WndProc(ref m);

@@ -172,12 +172,16 @@ namespace Rallelix.Framework.Controls
 				// Column 0 is the stored value and column 1 the shown text; columns after the
 				// second are ignored.
 				if (value.Columns.Count < 2) return;
+				// A copy is bound, so the caller's table is left as it is.
+				value = value.Copy();
 				if (AddBlankLine)
 				{
-					// The table passed in is changed: a blank row is put at position 0 with an
-					// empty code, labelled "-전체-" when empty is allowed and "-선택-" otherwise.
+					// A blank row is put at position 0 with an empty code (a text code only),
+					// labelled "-전체-" when empty is allowed and "-선택-" otherwise.
+					value.PrimaryKey = null;
+					foreach (DataColumn col in value.Columns) col.AllowDBNull = true;
 					value.Rows.InsertAt(value.NewRow(), 0);
-					value.Rows[0][0] = "";
+					if (value.Columns[0].DataType == typeof(string)) value.Rows[0][0] = "";
 					if (_AllowEmpty)
 						value.Rows[0][1] = "-전체-";
 					else
@@ -211,10 +215,12 @@ namespace Rallelix.Framework.Controls
 		/// <param name="e"></param>
 		protected void OnPaintBorder(PaintEventArgs e)
 		{
-			e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
-			e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
-			e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
-			e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+			Pen pen = new Pen(borderColor);
+			e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
+			e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
+			e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
+			e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+			pen.Dispose();
 
 		}
 		protected override void WndProc(ref Message m)
@@ -228,7 +234,8 @@ namespace Rallelix.Framework.Controls
 					//메시지 처리 상황을 기본값으로
 					base.WndProc(ref m);
 					//컨트롤의 폼을 클라이언트 사각형으로 표시
-					OnPaintBorder(new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle));
+					using (Graphics graphics = this.CreateGraphics())
+						OnPaintBorder(new PaintEventArgs(graphics, this.ClientRectangle));
 					break;
 				default:
 					base.WndProc(ref m);

@@ -250,8 +250,7 @@ namespace Rallelix.Framework.Controls
         {
             get
             {
-                // Unlike the other Dev properties, this one is not pushed to existing cells and
-                // null is stored as given, so cells already in the grid keep their old value.
+                // Null is stored as given.
                 if (this.CellTemplate == null) throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
                 return this.ComboCellTemplate.BindingPopupField;
             }
@@ -260,6 +259,10 @@ namespace Rallelix.Framework.Controls
                 if (this.CellTemplate == null) throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
                 this.ComboCellTemplate.BindingPopupField = value;
                 this._BindingPopupField = value;
+                // Cells already in the grid take the new value too, as with the other properties.
+                if (this.DataGridView != null)
+                    foreach (DataGridViewRow row in this.DataGridView.Rows)
+                        (row.Cells[this.Index] as DataGridViewDevComboBoxCell).BindingPopupField = value;
             }
         }
 
@@ -446,13 +449,18 @@ namespace Rallelix.Framework.Controls
                 {
                     if (value.Columns.Count >= 2)
                     {
-                        // dt refers to the caller's table, so the blank row goes into that table;
-                        // binding the same table twice adds a second blank row.
-                        DataTable dt = value;
+                        // dt is a copy, so the blank row leaves the caller's table as it is and
+                        // binding the same table twice adds no second blank row.
+                        DataTable dt = value.Copy();
                         // Reads the backing field, not the template, so AddBlankLine only has an
                         // effect when it was set through this column or copied by Clone.
                         if (this._AddBlankLine == true)
+                        {
+                            // Key and non-null columns would refuse the blank row.
+                            dt.PrimaryKey = null;
+                            foreach (DataColumn col in dt.Columns) col.AllowDBNull = true;
                             dt.Rows.InsertAt(dt.NewRow(), 0);
+                        }
                         this.ComboCellTemplate.DataSource = dt;
                         // Column 0 is the stored value and column 1 is the shown text. For
                         // example, a table (CODE, NAME) stores CODE and shows NAME.

@@ -620,11 +620,11 @@ namespace Rallelix.Framework.Controls
 
         public void SetValue(object val)
         {
-            SetValue(val);
+            if (this.CellTemplate != null) this.CellTemplate.Value = val;
         }
         public object GetValue()
         {
-            return GetValue();
+            return this.CellTemplate == null ? null : this.CellTemplate.Value;
         }
 
         #region IDevColumn Members

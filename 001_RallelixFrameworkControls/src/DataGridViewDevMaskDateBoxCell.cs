@@ -81,9 +81,10 @@ namespace Rallelix.Framework.Controls
             DataGridViewDevMaskDateBoxEditingControl maskedTextBox = dataGridView.EditingControl as DataGridViewDevMaskDateBoxEditingControl;
             if (maskedTextBox != null)
             {
-                // Switching the format before reading Text makes the stored value only the typed
-                // characters, with prompts and literal separators stripped.
-                maskedTextBox.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
+                // A complete date is stored with its separators, so it parses again on the next
+                // edit and converts for a date-typed source; anything else keeps only the typed
+                // characters, so an empty box stores "".
+                maskedTextBox.TextMaskFormat = maskedTextBox.MaskCompleted ? MaskFormat.IncludeLiterals : MaskFormat.ExcludePromptAndLiterals;
                 Value = maskedTextBox.Text; 
                 // The base detach runs only when the editor is this control type. Otherwise the
                 // call leaves the cell and the editor unchanged.

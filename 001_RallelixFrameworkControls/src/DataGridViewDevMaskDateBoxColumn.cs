@@ -273,10 +273,13 @@ namespace Rallelix.Framework.Controls
         {
             get
             {
-                return this._BindingPopupField;
+                if (this.CellTemplate == null) throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+                return this.CellTemplate.BindingPopupField;
             }
             set
             {
+                if (this.CellTemplate == null) throw new InvalidOperationException("DataGridViewColumn: CellTemplate required");
+                this.CellTemplate.BindingPopupField = value;
                 this._BindingPopupField = value;
             }
         }

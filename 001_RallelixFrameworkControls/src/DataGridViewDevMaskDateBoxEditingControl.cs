@@ -38,12 +38,12 @@ namespace Rallelix.Framework.Controls
 
         private void CtlCalendar_DateSelected(object sender, DateRangeEventArgs e)
         {
-            // Keeping the digits depends on the current culture's short date order being year,
-            // month, day. Other orders produce digits in a different order.
-            this.Text = e.Start.ToShortDateString().Replace("/","").Replace("-","");
+            // The eight digits fill the 0000-00-00 mask in year, month, day order, whatever the
+            // current culture.
+            this.Text = e.Start.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
             // The mask is set again so the field keeps the 0000-00-00 layout after Text is
-            // replaced.
-            Mask = "0000-00-00";
+            // replaced; only when it differs, as Mono clears the text even for the same mask.
+            if (Mask != "0000-00-00") Mask = "0000-00-00";
             ctlCalendar_LostFocus(null, null);
         }
 
@@ -176,8 +176,8 @@ namespace Rallelix.Framework.Controls
             DataGridViewDevMaskDateBoxCell dateCell = this.dataGridView.CurrentCell as DataGridViewDevMaskDateBoxCell;
             if (dateCell != null)
             {
-
-                this.Mask = dateCell.Mask;
+                // Only a different mask is set: Mono clears the text even for the same mask.
+                if (this.Mask != dateCell.Mask) this.Mask = dateCell.Mask;
             }
         }
 
@@ -223,10 +223,10 @@ namespace Rallelix.Framework.Controls
             this.EditingControlValueChanged = true;
             if (this.EditingControlDataGridView != null)
             {
-                // Every keystroke, and every Text set by the grid or the calendar, is written
-                // straight to the current cell. This happens as well as the normal commit at the
-                // end of editing.
-                EditingControlDataGridView.CurrentCell.Value = this.Text;
+                // Every keystroke, and every Text set by the grid or the calendar, marks the
+                // current cell dirty; the value is written at the end of editing, and Escape
+                // leaves the cell as it was.
+                EditingControlDataGridView.NotifyCurrentCellDirty(true);
             }
         }
 

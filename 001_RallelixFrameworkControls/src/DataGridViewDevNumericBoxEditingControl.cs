@@ -54,7 +54,8 @@ namespace Rallelix.Framework.Controls
             }
             set
             {
-                if (value is string) this.Value = (decimal)value;
+                decimal parsed;
+                if (value is string && decimal.TryParse((string)value, out parsed)) this.Value = parsed;
             }
         }
 
@@ -166,14 +167,15 @@ namespace Rallelix.Framework.Controls
         #endregion
 
         /// <summary>
-        /// Any text change marks the cell as edited. This flag tells the grid that the value must
-        /// be committed when editing ends.
+        /// Any text change marks the cell as edited and tells the grid that the current cell is
+        /// dirty, so the value is committed when editing ends.
         /// </summary>
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
 
             EditingControlValueChanged = true;
+            if (dataGridView != null) dataGridView.NotifyCurrentCellDirty(true);
             
         }
     }

@@ -442,10 +442,11 @@ namespace Rallelix.Framework.Controls
 			if (btmpval == null || btmpval == System.DBNull.Value) btmpval = FalseValue;
 			else
 				if (string.IsNullOrEmpty(btmpval.ToString())) btmpval = FalseValue;
+			if (btmpval == null) return false;
 
 			// The cell is checked only when the value's text equals the TrueValue text, so codes
-			// such as "Y" can be stored; a null TrueValue throws here once a value is compared.
-			if (btmpval.ToString() == TrueValue.ToString()) return true;
+			// such as "Y" can be stored; without a TrueValue, a true value is checked.
+			if (btmpval.ToString() == (TrueValue ?? true).ToString()) return true;
 			else return false;
 		}
 		public object EditValue

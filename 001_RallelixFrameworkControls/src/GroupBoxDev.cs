@@ -221,6 +221,9 @@ namespace Rallelix.Framework.Controls
             // write-back then throws.
             this.dataSource.Rows[this.rowIndex].Delete();
             this.rowIndex -= 1;
+            // The controls show the row now at the index, so writing them back leaves that row as
+            // it is instead of copying the deleted row over it.
+            if (this.rowIndex >= 0) this.DataBindingPerControl(this.Controls);
         }
 
         /// <summary>

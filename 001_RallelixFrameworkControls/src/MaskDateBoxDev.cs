@@ -120,7 +120,7 @@ namespace Rallelix.Framework.Controls
 		public object EditValue
 		{
 			get { return this.Text; }
-			set { this.Text = value.ToString();}
+			set { this.Text = string.Format("{0}", value);}
 		}
 
 		private void MaskDateEditDev_DoubleClick(object sender, EventArgs e)
@@ -180,9 +180,9 @@ namespace Rallelix.Framework.Controls
 			this.Focus();
 			if(pCalendar == null)
 				return;
-			// This detaches the handler from the calendar's parent, the form, while the one added
-			// in the double-click handler was attached to this box's parent.
-			pCalendar.Parent.Click -=  new EventHandler(Calendar_LostFocus);
+			// The handler comes off this box's parent, where the double-click handler added it.
+			if(this.Parent != null)
+				this.Parent.Click -=  new EventHandler(Calendar_LostFocus);
 			pCalendar.Dispose();
 			pCalendar = null;
 		}

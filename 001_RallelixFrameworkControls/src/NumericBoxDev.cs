@@ -128,7 +128,8 @@ namespace Rallelix.Framework.Controls
         }
         /// <summary>
         /// Convert maps null, DBNull and "" to Minimum. Other input is parsed with the current
-        /// culture and capped at Maximum. For example, with Maximum 100, "250" gives 100.
+        /// culture and kept between Minimum and Maximum. For example, with Maximum 100, "250"
+        /// gives 100.
         /// </summary>
         private decimal Convert(object o)
         {
@@ -142,6 +143,7 @@ namespace Rallelix.Framework.Controls
                     // When parsing fails, TryParse leaves val at 0.
                     decimal.TryParse(o.ToString(), out val);
                     if (val > this.Maximum) val = this.Maximum;
+                    if (val < this.Minimum) val = this.Minimum;
                 }
             }
             return val;

@@ -197,6 +197,9 @@ namespace Rallelix.Framework.Controls
             // The index moves back one row, so deleting row 0 leaves -1. After that, DataUnBinding
             // and RowDelete throw until the panel is rebound.
             this.rowIndex--;
+            // The controls show the row now at the index, so writing them back leaves that row as
+            // it is instead of copying the deleted row over it.
+            if (this.rowIndex >= 0) this.DataBindingPerControl(this.Controls);
         }
 
         /// <summary>

@@ -39,6 +39,7 @@ namespace Rallelix.Framework.Controls
                 // starts from ratio 1.
                 Width=value.Width;
                 Height=value.Height;
+                ratio=1;
                 scaleImage=value;
                 // Setting 1 even when already 1 still rebuilds Image from the new source.
                 Ratio=1;
@@ -69,7 +70,10 @@ namespace Rallelix.Framework.Controls
                 // Without a source only the size changes.
                 if (scaleImage == null)
                     return;
+                // The copy shown before is released once the new one is in place.
+                Image shown=Image;
                 Image=BitmapUtils.resize((Bitmap)scaleImage, Size, System.Drawing.Drawing2D.SmoothingMode.HighQuality, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic, System.Drawing.Drawing2D.PixelOffsetMode.None);
+                if (shown != null && shown != scaleImage) shown.Dispose();
                 Update();
             }
             get

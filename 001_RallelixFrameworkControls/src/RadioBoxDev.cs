@@ -241,18 +241,20 @@ namespace Rallelix.Framework.Controls
         /// <summary>
         /// Positions come from the clip rectangle, while lengths come from the control's width and
         /// height. Right and bottom lines sit at size minus 1 so they stay inside the drawable
-        /// area. Each DrawLine call makes a new Pen.
+        /// area. One Pen draws all four lines.
         /// </summary>
         protected void OnPaintBorder(PaintEventArgs e)
         {
+            Pen pen = new Pen(borderColor);
             // Top Position
-            e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
+            e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y));
             // Left Position
-            e.Graphics.DrawLine(new Pen(borderColor), e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
+            e.Graphics.DrawLine(pen, e.ClipRectangle.Location, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height));
             // Bottom Position
-            e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
+            e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X, e.ClipRectangle.Y + this.Height - 1), new Point(e.ClipRectangle.X + this.Width, e.ClipRectangle.Y + this.Height - 1));
             // Righting Position
-            e.Graphics.DrawLine(new Pen(borderColor), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+            e.Graphics.DrawLine(pen, new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y), new Point(e.ClipRectangle.X + this.Width - 1, e.ClipRectangle.Y + this.Height - 1));
+            pen.Dispose();
         }
 
         /// <summary>
@@ -269,7 +271,8 @@ namespace Rallelix.Framework.Controls
                     base.WndProc(ref m);
                     // The border is drawn over the whole client area on a separate Graphics from
                     // CreateGraphics, not on the one used by base painting.
-                    OnPaintBorder(new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle));
+                    using (Graphics graphics = this.CreateGraphics())
+                        OnPaintBorder(new PaintEventArgs(graphics, this.ClientRectangle));
                     break;
                 default:
                     base.WndProc(ref m);

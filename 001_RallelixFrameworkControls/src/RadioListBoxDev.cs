@@ -68,6 +68,7 @@ namespace Rallelix.Framework.Controls
 		/// </summary>
 		void DrawRadioButton()
 		{
+			for (int i = this.Controls.Count - 1; i >= 0; i--) this.Controls[i].Dispose();
 			this.Controls.Clear();
 			RadioButton chk;
 			// Without data, one placeholder captioned with the control's Name is shown. It has no

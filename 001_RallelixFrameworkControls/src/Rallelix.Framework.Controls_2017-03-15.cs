@@ -683,7 +683,7 @@ namespace Rallelix.Framework.Controls
 		/// </summary>
 		public void SetValue(object val)
 		{
-			this.SetValue(val);
+			if (this.CellTemplate != null) this.CellTemplate.Value = val;
 		}
 
 		/// <summary>
@@ -691,7 +691,7 @@ namespace Rallelix.Framework.Controls
 		/// </summary>
 		public object GetValue()
 		{
-			return this.GetValue();
+			return this.CellTemplate == null ? null : this.CellTemplate.Value;
 		}
 
 		#endregion
@@ -1003,6 +1003,9 @@ namespace Rallelix.Framework.Controls
 			// The index moves back to the previous row; deleting row 0 leaves -1, which makes
 			// DataUnBinding and RowDelete throw until DataBinding is called again.
 			rowIndex--;
+			// The controls show the row now at the index, so writing them back leaves that row as
+			// it is instead of copying the deleted row over it.
+			if (rowIndex >= 0) DataBindingPerControl(Controls);
 		}
 
 		/// <summary>

@@ -169,6 +169,9 @@ namespace Rallelix.Framework.Controls
 			// unbinding throws until a new row is bound.
 			dataSource.Rows[rowIndex].Delete();
 			rowIndex--;
+			// The controls show the row now at the index, so writing them back leaves that row as
+			// it is instead of copying the deleted row over it.
+			if (rowIndex >= 0) DataBindingPerControl(Controls);
 
 
 		}

@@ -46,6 +46,7 @@ namespace Rallelix.Framework.Controls
         public TextBoxDev()
         {
             InitializeComponent();
+            SetDefault();
         }
 
 
@@ -58,6 +59,7 @@ namespace Rallelix.Framework.Controls
             container.Add(this);
 
             InitializeComponent();
+            SetDefault();
         }
 
         /// <summary>

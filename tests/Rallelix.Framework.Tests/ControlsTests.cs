@@ -88,6 +88,15 @@ namespace Rallelix.Framework.Tests
             if (container is PanelDev panel) panel.DataClearAll();
             if (kind == "TabControlDev" || kind == "PanelDev") Assert.Equal("", txtMemo.Text);
 
+            DataTable two = Row("kim", "a");
+            two.Rows.Add("lee", "c", 100, "B");
+            two.AcceptChanges();
+            binder.DataBinding(two, 1);
+            binder.RowDelete();
+            Assert.Equal("kim", txtName.Text);
+            Assert.True(binder.DataUnBinding());
+            Assert.Equal("a", two.Rows[0]["Memo"]);
+
             DataTable other = Row("lee", "c");
             binder.DataBinding(other, 0);
             binder.RowDelete();
@@ -113,13 +122,15 @@ namespace Rallelix.Framework.Tests
             grid.Columns.Add(new DataGridViewDevTextBoxColumn { BindingField = "Qty", DataPropertyName = "Qty" });
             grid.Columns.Add(new DataGridViewDevComboBoxColumn { BindingField = "UseYN", DataSourceBinding = Codes("Y", "사용", "N", "미사용") });
             grid.Columns.Add(new DataGridViewDevCheckBoxColumn { BindingField = "Chk", DataPropertyName = "Chk", DataSourceBinding = Codes("TRUE", "Y", "FALSE", "N") });
+            grid.Columns.Add(new DataGridViewDevCheckBoxColumn { DataPropertyName = "Flag" });
             DataTable dt = new DataTable("T");
             dt.Columns.Add("Code");
             dt.Columns.Add("Qty", typeof(int));
             dt.Columns.Add("UseYN");
             dt.Columns.Add("Chk");
+            dt.Columns.Add("Flag", typeof(bool));
             dt.Rows.Add("A", 1, "Y", "N");
-            dt.Rows.Add("B", 2, "Y", "Y");
+            dt.Rows.Add("B", 2, "Y", "Y", true);
             dt.AcceptChanges();
             using (Form form = Show(grid))
             {
@@ -128,6 +139,8 @@ namespace Rallelix.Framework.Tests
                 Assert.Equal(2, grid.QueryResultRowCount);
                 Assert.Equal(0, grid.ModifiedRow);
                 Assert.NotNull(grid.FirstDisplayedCell);
+                Assert.Equal(false, grid[4, 0].FormattedValue);
+                Assert.Equal(true, grid[4, 1].FormattedValue);
 
                 grid.CurrentCell = grid[1, 1];
                 Assert.Equal(2, grid.GetValueInt("Qty"));
@@ -194,12 +207,17 @@ namespace Rallelix.Framework.Tests
         [Fact]
         public void Numeric_date_time_and_mask_date_cells_take_and_give_back_values()
         {
-            Assert.Equal(7m, Convert.ToDecimal(EditCell(new DataGridViewDevNumericBoxColumn(), 5m, c =>
+            DataGridViewDevNumericBoxColumn numericColumn = new DataGridViewDevNumericBoxColumn();
+            Assert.Equal(7m, Convert.ToDecimal(EditCell(numericColumn, 5m, c =>
             {
                 NumericUpDown box = Assert.IsType<DataGridViewDevNumericBoxEditingControl>(c);
                 Assert.Equal(5m, box.Value);
+                ((IDataGridViewEditingControl)box).EditingControlFormattedValue = "6";
+                Assert.Equal(6m, box.Value);
                 box.Text = "7";
             })));
+            numericColumn.SetValue(3m);
+            Assert.Equal(3m, numericColumn.GetValue());
 
             DataGridViewDevDateTimeBoxColumn dateColumn = new DataGridViewDevDateTimeBoxColumn();
             Assert.Equal(new DateTime(2026, 3, 4), EditCell(dateColumn, new DateTime(2026, 1, 2), c =>
@@ -208,11 +226,24 @@ namespace Rallelix.Framework.Tests
                 Assert.Equal(new DateTime(2026, 1, 2), box.Value.Date);
                 box.Value = new DateTime(2026, 3, 4);
             }));
+            dateColumn.SetValue(new DateTime(2026, 5, 6));
+            Assert.Equal(new DateTime(2026, 5, 6), dateColumn.GetValue());
 
             Assert.Equal("20260506", EditCell(new DataGridViewDevMaskDateBoxColumn(), "20260102", c =>
             {
                 MaskedTextBox box = Assert.IsType<DataGridViewDevMaskDateBoxEditingControl>(c);
                 box.Text = "20260506";
+            }));
+
+            Assert.Equal("2026-05-06", EditCell(new DataGridViewDevMaskDateBoxColumn { Mask = "0000-00-00", BindingPopupField = "Day" }, "2026-01-02", c =>
+            {
+                MaskedTextBox box = (MaskedTextBox)c;
+                Assert.Equal("Day", ((IDevCell)((IDataGridViewEditingControl)c).EditingControlDataGridView.CurrentCell).BindingPopupField);
+                Assert.Equal("20260102", box.Text);
+                DateTime picked = new DateTime(2026, 5, 6);
+                typeof(DataGridViewDevMaskDateBoxEditingControl).GetMethod("CtlCalendar_DateSelected", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { null, new DateRangeEventArgs(picked, picked) });
+                Assert.Equal("2026-01-02", ((IDataGridViewEditingControl)c).EditingControlDataGridView.CurrentCell.Value);
             }));
         }
 
@@ -241,7 +272,42 @@ namespace Rallelix.Framework.Tests
                 Assert.Equal("미사용", radio.Controls.Cast<RadioButton>().Single(r => r.Checked).Text);
                 radio.Value = null;
                 Assert.DoesNotContain(radio.Controls.Cast<RadioButton>(), r => r.Checked);
+
+                DataTable numbers = new DataTable("Numbers");
+                numbers.Columns.Add("No", typeof(int));
+                numbers.Columns.Add("Name");
+                numbers.Rows.Add(1, "하나");
+                numbers.PrimaryKey = new[] { numbers.Columns[0] };
+                ComboBoxDev numbered = new ComboBoxDev();
+                panel.Controls.Add(numbered);
+                numbered.DataSourceBinding = numbers;
+                numbered.DataSourceBinding = numbers;
+                Assert.Equal(2, numbered.Items.Count);
+                Assert.Equal(1, numbers.Rows.Count);
+                DataGridViewDevComboBoxColumn column = new DataGridViewDevComboBoxColumn { DataSourceBinding = numbers };
+                column.DataSourceBinding = numbers;
+                Assert.Equal(2, column.DataSourceBinding.Rows.Count);
+                Assert.Equal(1, numbers.Rows.Count);
             }
+        }
+
+        [Fact]
+        public void NumericBoxDev_CheckBoxDev_and_PictureBoxDev_take_odd_values()
+        {
+            NumericBoxDev number = new NumericBoxDev { Maximum = 100, Minimum = 1 };
+            number.EditValue = "x";
+            Assert.Equal(1m, number.Value);
+            number.EditValue = "-5";
+            Assert.Equal(1m, number.Value);
+
+            CheckBoxDev check = new CheckBoxDev { CheckValue = "Y", UnCheckValue = "N", Checked = true };
+            check.EditValue = null;
+            Assert.False(check.Checked);
+
+            PictureBoxDev picture = new PictureBoxDev { ScaleImage = new System.Drawing.Bitmap(100, 50) };
+            picture.Ratio = 2;
+            picture.ScaleImage = new System.Drawing.Bitmap(100, 50);
+            Assert.Equal(new System.Drawing.Size(100, 50), picture.Size);
         }
     }
 }
