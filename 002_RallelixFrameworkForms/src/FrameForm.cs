@@ -254,8 +254,7 @@ namespace Rallelix.Framework.Forms
 				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
 				if(resultInfo == null)
 				{
-					Browser.SetStatusMessage("조회중 예상치 못한 오류가 발생했습니다.");
-					return false;			
+					throw new Exception("조회중 예상치 못한 오류가 발생했습니다.");
 				}
 				if(!resultInfo.OK)
 				{					
@@ -344,7 +343,7 @@ namespace Rallelix.Framework.Forms
 			{
 				iIndex ++;
 
-				if(dsQuery.Tables.Count == iIndex) continue;
+				if(dsQuery.Tables.Count <= iIndex) continue;
 
 				if(_control.GetType() == typeof(PanelDev))
 				{
@@ -596,6 +595,8 @@ namespace Rallelix.Framework.Forms
 					throw new Exception("변경된 자료가 없습니다.");
 				}
 
+				DBParameter.AddUserInfo(ref _dtPara, this.GetSessionInfo("UserID"));
+
 				DataSet tempDS = new DataSet();
 				tempDS.Tables.Add(_Grid.DT.Copy());
 
@@ -712,13 +713,12 @@ namespace Rallelix.Framework.Forms
 				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
 				if(resultInfo == null)
 				{
-					Browser.SetStatusMessage("저장중 오류가 발생 했습니다.");
-					return false;
+					throw new Exception("저장중 오류가 발생 했습니다.");
 				}
 
 				if(!resultInfo.OK)
 				{					
-					return false;			
+					throw new Exception("저장중 오류가 발생 했습니다."+resultInfo.ErrorMsg);
 				}
 				PanData.DataBinding(tempDS.Tables[0].Copy() , PanData.RowIndex);
 			}
@@ -1167,6 +1167,7 @@ namespace Rallelix.Framework.Forms
 				{
 					this.Browser.ShowErrorWindow(ex);
 				}
+				else throw;
 				return false;
 			}
 			return true;
@@ -1249,7 +1250,7 @@ namespace Rallelix.Framework.Forms
 
 			// 지정된 영역 밖의 지우기
 
-			if(Grid.Rows.Count < GridRowIndex + Count+1)
+			if(Grid.Rows.Count < GridRowIndex + Count)
 				throw new System.IndexOutOfRangeException(GridRowIndex.ToString() +"번째 줄부터 " + Count.ToString()+ "줄이 존재하지 않습니다.");	
 
 			int iIndex = Count;
@@ -1719,12 +1720,14 @@ namespace Rallelix.Framework.Forms
 
 		public int GetDpix()
 		{
-			int dpix = (int)this.CreateGraphics().DpiX;
+			int dpix;
+			using (Graphics graphics = this.CreateGraphics()) dpix = (int)graphics.DpiX;
 			int realDpix = 0;
 			var keySub = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop\WindowMetrics");
 			if (keySub != null)
 			{
 				realDpix = Convert.ToInt32(keySub.GetValue("AppliedDPI", "96"));
+				keySub.Close();
 			}
 			return Math.Max(dpix, realDpix);
 		}

@@ -117,6 +117,21 @@ namespace Rallelix.Framework.Tests
                 Assert.True(screen.ToolExecuteProcSave("D", null, panel));
                 Assert.True(screen.ToolExecuteProcQuery("Q", panel, panel));
                 Assert.Equal("", memo.Text);
+
+                DataGridViewDev grid = new DataGridViewDev { SPSaveName = "BP_UserSchedule_S", AutoGenerateField = false };
+                DataTable rows = new DataTable("T");
+                rows.Columns.Add("SchDate");
+                rows.Columns.Add("Memo");
+                rows.Rows.Add("20300101", "출장");
+                grid.DT = rows;
+                Assert.True(screen.ExecuteProcSave("S", null, grid));
+                Assert.True(screen.ToolExecuteProcQuery("Q", panel, panel));
+                Assert.Equal("출장", memo.Text);
+                Assert.True(screen.ToolExecuteProcSave("D", null, panel));
+
+                panel.SPSaveName = "BP_NoSuch_S";
+                memo.Text = "회의";
+                Assert.Throws<Exception>(() => screen.ExecuteProcSave("S", null, panel));
             }
         }
 
