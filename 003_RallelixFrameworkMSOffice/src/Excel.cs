@@ -373,9 +373,8 @@ namespace Rallelix.Framework.MSOffice
                     pf.Next();
                 }
 
-                // Saving is done through the application object, not the workbook, unlike the grid
-                // exports, which use SaveAs.
-                _IExcel.Save(_FilePath);
+                // The new workbook is saved to the path, as the grid exports do.
+                _IWorkbook.SaveAs(_FilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, MsExcel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 _IExcel.Visible = Visible;
             }
             catch (Exception ex)
@@ -556,6 +555,8 @@ namespace Rallelix.Framework.MSOffice
                 if (_IWorksheet == null) throw new Exception("WorkSheet is Null");
 
                 RowNumberCheck(_RowNumber);
+                // A sheet whose row 1 is empty has no columns, so there is nothing to read.
+                if (_ColStartNumber == -1) return _dtData;
 
                 string FirstCell = GetColName(1) + _RowNumber.ToString();
                 string LastCell = GetColName(256) + _RowNumber.ToString();

@@ -18,22 +18,7 @@ namespace Microsoft.Office.Interop.Excel
     public class Application
     {
         public bool Visible { get; set; }
-        public Workbooks Workbooks { get; private set; }
-
-        public Application()
-        {
-            Workbooks = new Workbooks(this);
-        }
-
-        internal Workbook ActiveWorkbook;
-
-        /// <summary>
-        /// Saves the active workbook to the file.
-        /// </summary>
-        public void Save(object Filename)
-        {
-            ActiveWorkbook.SaveAs(Filename);
-        }
+        public Workbooks Workbooks { get; } = new Workbooks();
 
         public void Quit()
         {
@@ -46,13 +31,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
-        private Application application;
-
-        internal Workbooks(Application application)
-        {
-            this.application = application;
-        }
-
         /// <summary>
         /// A new workbook of one empty sheet, Sheet1.
         /// </summary>
@@ -60,7 +38,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             Workbook book = new Workbook(null);
             book.Worksheets.Add("Sheet1");
-            return application.ActiveWorkbook = book;
+            return book;
         }
 
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword,
@@ -83,7 +61,7 @@ namespace Microsoft.Office.Interop.Excel
                 worksheet.Formats[Tuple.Create(Convert.ToInt32(cell["Row"]), Convert.ToInt32(cell["Col"]))] = cell["Format"];
             }
             if (book.Worksheets.Count == 0) book.Worksheets.Add("Sheet1");
-            return application.ActiveWorkbook = book;
+            return book;
         }
     }
 

@@ -58,6 +58,13 @@ namespace Rallelix.Framework.Tests
             excel.FileOpen(path, false);
             excel.SelectSheet(1, true);
             Assert.Equal("007", excel.GetCellValue(1, 1));
+
+            DataTable blankFirst = Items();
+            blankFirst.Rows.InsertAt(blankFirst.NewRow(), 0);
+            excel.WriteDataTable(path, blankFirst, false, false);
+            excel.FileOpen(path, false);
+            excel.SelectSheet(1, false);
+            Assert.Empty(excel.ReadRow(2).Rows);
             excel.Close();
             File.Delete(path);
         }
