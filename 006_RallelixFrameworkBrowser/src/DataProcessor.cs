@@ -291,7 +291,9 @@ namespace Rallelix.Framework.Browser
             dataProcessForm.ExecuteName = "ToolTest";
             dataProcessForm.ShowDialog();
 
-            return dataProcessForm.ToolTestOK;
+            bool toolTestOK = dataProcessForm.ToolTestOK;
+            dataProcessForm.Dispose();
+            return toolTestOK;
         }
     }
 }

@@ -100,6 +100,8 @@ namespace Rallelix.Framework.Browser
         /// </summary>
         private void lblClose_Click(object sender, EventArgs e)
         {
+            // A pending auto sign-in is called off with the form.
+            timer.Stop();
             _OK = false;
             _Close = true;
             base.UserID = "";

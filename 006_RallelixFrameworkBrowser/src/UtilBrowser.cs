@@ -191,9 +191,14 @@ namespace Rallelix.Framework.Browser
                     }
                     else
                     {
+                        // A class that cannot be made this way (abstract, without a parameterless
+                        // constructor, or generic over more than one type) is passed over.
                         if (type.IsGenericType)
-                            type.MakeGenericType(type);
-                        else
+                        {
+                            if (type.GetGenericArguments().Length == 1)
+                                type.MakeGenericType(type);
+                        }
+                        else if (!type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
                             Activator.CreateInstance(type);
                     }
                 }

@@ -18,11 +18,11 @@ namespace Rallelix.Framework.Browser
 
         public void GetWebService()
         {
-            WebClient client = new WebClient();
-            Stream stream = client.OpenRead("http://localhost/GITWebService/BaseService.asmx?WSDL");
-
             // Get a WSDL file describing a Web service
-            ServiceDescription description = ServiceDescription.Read(stream);
+            ServiceDescription description;
+            using (WebClient client = new WebClient())
+            using (Stream stream = client.OpenRead("http://localhost/GITWebService/BaseService.asmx?WSDL"))
+                description = ServiceDescription.Read(stream);
 
             // Initialize a service description importer
             ServiceDescriptionImporter importer = new ServiceDescriptionImporter();
@@ -69,13 +69,14 @@ namespace Rallelix.Framework.Browser
                 // no output path set the assembly is generated in a temporary location.
                 CompilerParameters parms = new CompilerParameters(assemblyReferences);
                 CompilerResults results = provider1.CompileAssemblyFromDom(parms, unit);
-                // Each error is shown as two message boxes, and the loop does not stop execution,
-                // so CompiledAssembly is still read afterwards.
+                // Each error is shown as two message boxes; with an error no assembly was built,
+                // so nothing more is done.
                 foreach (CompilerError oops in results.Errors)
                 {
                     System.Windows.Forms.MessageBox.Show("========Compiler error============");
                     System.Windows.Forms.MessageBox.Show(oops.ErrorText);
                 }
+                if (results.Errors.HasErrors) return;
 
                 // Step 2) Create an instance of the Service object.
                 object remoteSvc = results.CompiledAssembly.CreateInstance("BaseService");
