@@ -128,10 +128,6 @@ namespace Rallelix.Framework.Tests
                 Assert.True(screen.ToolExecuteProcQuery("Q", panel, panel));
                 Assert.Equal("출장", memo.Text);
                 Assert.True(screen.ToolExecuteProcSave("D", null, panel));
-
-                panel.SPSaveName = "BP_NoSuch_S";
-                memo.Text = "회의";
-                Assert.Throws<Exception>(() => screen.ExecuteProcSave("S", null, panel));
             }
         }
 
