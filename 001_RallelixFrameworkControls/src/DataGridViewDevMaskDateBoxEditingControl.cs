@@ -224,8 +224,7 @@ namespace Rallelix.Framework.Controls
             if (this.EditingControlDataGridView != null)
             {
                 // Every keystroke, and every Text set by the grid or the calendar, marks the
-                // current cell dirty; the value is written at the end of editing, and Escape
-                // leaves the cell as it was.
+                // current cell dirty; the value is written at the end of editing.
                 EditingControlDataGridView.NotifyCurrentCellDirty(true);
             }
         }
