@@ -51,7 +51,7 @@ namespace Rallelix.Framework.Browser
         /// </summary>
         public static string UpdateIP()
         {
-            return SystemInfo.GetLanIP() ?? "";
+            return SystemInfo.GetLanIP();
         }
     }
 }
