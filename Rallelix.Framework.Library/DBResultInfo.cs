@@ -33,16 +33,16 @@ namespace Rallelix.Framework.Library
         /// <summary>
         /// The set object is shared, so the ResultTable is removed from the caller's set here too.
         /// </summary>
-        public static DBResultInfo GetDBResultlnfo(DataSet _ds)
+        public static DBResultInfo GetDBResultInfo(DataSet _ds)
         {
-            return GetDBResultlnfo(ref _ds);
+            return GetDBResultInfo(ref _ds);
         }
 
         /// <summary>
         /// Returns null when the set is null or has no ResultTable. Only row 0 is read, so a
         /// ResultTable with no rows throws.
         /// </summary>
-        public static DBResultInfo GetDBResultlnfo(ref DataSet _ds)
+        public static DBResultInfo GetDBResultInfo(ref DataSet _ds)
         {
 
             if (_ds == null)
@@ -95,7 +95,7 @@ namespace Rallelix.Framework.Library
         /// </summary>
         public static DataTable MakeDefaultResultTable()
         {
-            // The column names and types must match the casts in GetDBResultlnfo.
+            // The column names and types must match the casts in GetDBResultInfo.
             DataTable dtReturn = new DataTable("ResultTable");
             dtReturn.Columns.Add("OK", typeof(bool));
             dtReturn.Columns.Add("ResultRow", typeof(int));
@@ -107,7 +107,7 @@ namespace Rallelix.Framework.Library
 
             dtReturn.Rows.Add(dtReturn.NewRow());
 
-            // Fills every column so no DBNull is left for GetDBResultlnfo's casts: strings get "",
+            // Fills every column so no DBNull is left for GetDBResultInfo's casts: strings get "",
             // Int32 gets -1 and bool gets false.
             foreach (DataColumn dc in dtReturn.Columns)
             {
@@ -127,54 +127,54 @@ namespace Rallelix.Framework.Library
         /// </summary>
         public static DataTable MakeResultTable(Exception _ex)
         {
-            DataTable dtodel = MakeDefaultResultTable();
-            dtodel.Rows[0]["OK"] = false;
+            DataTable dtResult = MakeDefaultResultTable();
+            dtResult.Rows[0]["OK"] = false;
             // -1 separates a failure from a success that touched zero rows.
-            dtodel.Rows[0]["ResultRow"] = -1;
+            dtResult.Rows[0]["ResultRow"] = -1;
             // Gives the source and the failing method so the origin can be found without the full
             // stack.
-            dtodel.Rows[0]["ErrorCode"] = _ex.Source + " -> " + _ex.TargetSite;
-            dtodel.Rows[0]["ErrorMsg"] = _ex.Message + "\n" + _ex.StackTrace;
-            dtodel.Rows[0]["ErrorQuery"] = "";
+            dtResult.Rows[0]["ErrorCode"] = _ex.Source + " -> " + _ex.TargetSite;
+            dtResult.Rows[0]["ErrorMsg"] = _ex.Message + "\n" + _ex.StackTrace;
+            dtResult.Rows[0]["ErrorQuery"] = "";
 
-            dtodel.Rows[0]["SqlErrorCode"] = "";
-            dtodel.Rows[0]["ErrorState"] = 0;
+            dtResult.Rows[0]["SqlErrorCode"] = "";
+            dtResult.Rows[0]["ErrorState"] = 0;
 
-            return dtodel;
+            return dtResult;
         }
         /// <summary>
         /// SqlException 에러에 대한 DB 리턴셋을 만듭니다.
         /// </summary>
         public static DataTable MakeResultTable(System.Data.SqlClient.SqlException _se)
         {
-            DataTable dtodel = MakeDefaultResultTable();
-            dtodel.Rows[0]["OK"] = false;
-            dtodel.Rows[0]["ResultRow"] = -1;
-            dtodel.Rows[0]["ErrorCode"] = _se.ErrorCode.ToString();
-            dtodel.Rows[0]["ErrorMsg"] = _se.Message;
-            dtodel.Rows[0]["ErrorQuery"] = "";
+            DataTable dtResult = MakeDefaultResultTable();
+            dtResult.Rows[0]["OK"] = false;
+            dtResult.Rows[0]["ResultRow"] = -1;
+            dtResult.Rows[0]["ErrorCode"] = _se.ErrorCode.ToString();
+            dtResult.Rows[0]["ErrorMsg"] = _se.Message;
+            dtResult.Rows[0]["ErrorQuery"] = "";
 
-            dtodel.Rows[0]["SqlErrorCode"] = _se.Number.ToString();
-            dtodel.Rows[0]["ErrorState"] = _se.State;
+            dtResult.Rows[0]["SqlErrorCode"] = _se.Number.ToString();
+            dtResult.Rows[0]["ErrorState"] = _se.State;
 
-            return dtodel;
+            return dtResult;
         }
         /// <summary>
         /// OleDbException 에러에 대한 DB 리턴셋을 만듭니다.
         /// </summary>
         public static DataTable MakeResultTable(System.Data.OleDb.OleDbException _se)
         {
-            DataTable dtodel = MakeDefaultResultTable();
-            dtodel.Rows[0]["OK"] = false;
-            dtodel.Rows[0]["ResultRow"] = -1;
-            dtodel.Rows[0]["ErrorCode"] = _se.ErrorCode.ToString();
-            dtodel.Rows[0]["ErrorMsg"] = _se.Message;
-            dtodel.Rows[0]["ErrorQuery"] = _se.Source;
+            DataTable dtResult = MakeDefaultResultTable();
+            dtResult.Rows[0]["OK"] = false;
+            dtResult.Rows[0]["ResultRow"] = -1;
+            dtResult.Rows[0]["ErrorCode"] = _se.ErrorCode.ToString();
+            dtResult.Rows[0]["ErrorMsg"] = _se.Message;
+            dtResult.Rows[0]["ErrorQuery"] = _se.Source;
 
-            dtodel.Rows[0]["SqlErrorCode"] = _se.Errors.Count > 0 ? _se.Errors[0].NativeError.ToString() : "";
-            dtodel.Rows[0]["ErrorState"] = 0;
+            dtResult.Rows[0]["SqlErrorCode"] = _se.Errors.Count > 0 ? _se.Errors[0].NativeError.ToString() : "";
+            dtResult.Rows[0]["ErrorState"] = 0;
 
-            return dtodel;
+            return dtResult;
         }
         /// <summary>
         /// ExecuteNonQuery 결과에 대한 DB 리턴셋을 만듭니다.
@@ -183,10 +183,10 @@ namespace Rallelix.Framework.Library
         {
             // Starts from the success table and replaces the summed row count with the affected
             // count. For example, an empty set with 3 gives ResultRow 3.
-            DataTable dtodel = MakeResultTable(_ds);
-            dtodel.Rows[0]["ResultRow"] = _ResultRow;
+            DataTable dtResult = MakeResultTable(_ds);
+            dtResult.Rows[0]["ResultRow"] = _ResultRow;
 
-            return dtodel;
+            return dtResult;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Rallelix.Framework.Library
         public static DataTable MakeResultTable(DataSet _ds)
         {
             // A null set throws here.
-            DataTable dtodel = MakeDefaultResultTable();
+            DataTable dtResult = MakeDefaultResultTable();
 
             Int32 iResult = 0;
             // Counts the rows of every table. For example, tables of 2 and 5 rows give 7, and a
@@ -205,16 +205,16 @@ namespace Rallelix.Framework.Library
                 iResult += dt.Rows.Count;
             }
 
-            dtodel.Rows[0]["OK"] = true;
-            dtodel.Rows[0]["ResultRow"] = iResult;
-            dtodel.Rows[0]["ErrorCode"] = "";
-            dtodel.Rows[0]["ErrorMsg"] = "";
-            dtodel.Rows[0]["ErrorQuery"] = "";
+            dtResult.Rows[0]["OK"] = true;
+            dtResult.Rows[0]["ResultRow"] = iResult;
+            dtResult.Rows[0]["ErrorCode"] = "";
+            dtResult.Rows[0]["ErrorMsg"] = "";
+            dtResult.Rows[0]["ErrorQuery"] = "";
 
-            dtodel.Rows[0]["SqlErrorCode"] = "";
-            dtodel.Rows[0]["ErrorState"] = 0;
+            dtResult.Rows[0]["SqlErrorCode"] = "";
+            dtResult.Rows[0]["ErrorState"] = 0;
 
-            return dtodel;
+            return dtResult;
         }
 
     }

@@ -81,7 +81,7 @@ namespace Rallelix.Framework.Forms
         public DBResultInfo Login(string _UserID, string _Password)
         {
             DataSet ds = ServiceBusiness.Login(_UserID, _Password);
-            DBResultInfo result = DBResultInfo.GetDBResultlnfo(ref ds);
+            DBResultInfo result = DBResultInfo.GetDBResultInfo(ref ds);
             if (result != null && result.OK && result.ResultRow > 0) SessionInfo = result.Data.Tables[0];
             return result;
         }

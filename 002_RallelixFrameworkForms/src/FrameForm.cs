@@ -121,7 +121,7 @@ namespace Rallelix.Framework.Forms
 			else if(ServiceBusiness != null)
 			{
 				DataSet ds = ServiceBusiness.ExecuteQuery(_Query);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref ds);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref ds);
 				if(!resultInfo.OK)
 				{					
 					throw new Exception("조회중 오류가 발생 했습니다.");	
@@ -183,7 +183,7 @@ namespace Rallelix.Framework.Forms
 
 				dsQuery = ServiceBusiness.ExecuteQuery(strQuery);
 
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref dsQuery);
 
 				if(resultInfo == null)
 				{					
@@ -251,7 +251,7 @@ namespace Rallelix.Framework.Forms
 
 				dsQuery = ServiceBusiness.UserExecuteQuery(DbKind, ConnectionString, strQuery);
 
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref dsQuery);
 				if(resultInfo == null)
 				{
 					throw new Exception("조회중 예상치 못한 오류가 발생했습니다.");
@@ -323,7 +323,7 @@ namespace Rallelix.Framework.Forms
 			{
 				dsQuery = ServiceBusiness.ExecuteProcQuery(_QueryType, _ProcName, _dtPara, dsQuery);
 
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref dsQuery);
 				if(resultInfo == null)
 				{					
 					throw new Exception("조회중 예측하지 못한 오류가 발생했습니다.");	
@@ -413,7 +413,7 @@ namespace Rallelix.Framework.Forms
 			{
 				dsQuery = ToolDatabase ? ServiceBusiness.ToolExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, dsQuery)
 					: ServiceBusiness.ExecuteProcQuery(_QueryType, _PanData.SPQueryName, dtPara, dsQuery);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsQuery);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref dsQuery);
 				if(resultInfo == null)
 					throw new Exception("조회중 예측하지 못한 오류가 발생하였습니다.");
 
@@ -486,7 +486,7 @@ namespace Rallelix.Framework.Forms
 				dsQuery = ServiceBusiness.ExecuteProcQuery(_QueryType, _Grid.SPQueryName, dtPara, dsQuery);
 
 				// Error 검출
-				resultInfo =  DBResultInfo.GetDBResultlnfo(ref dsQuery);
+				resultInfo =  DBResultInfo.GetDBResultInfo(ref dsQuery);
 				if(resultInfo ==null)
 					throw new Exception("조회중 예측하지 못한 오류가 발생하였습니다.");
 	
@@ -602,7 +602,7 @@ namespace Rallelix.Framework.Forms
 
 				tempDS = ServiceBusiness.ExecuteProcSave(_SaveType, _Grid.SPSaveName, _dtPara, tempDS);
 
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref tempDS);
 
 				if(resultInfo == null)
 				{					
@@ -652,7 +652,7 @@ namespace Rallelix.Framework.Forms
 			else if(ServiceBusiness != null)
 			{
 				tempDS = ServiceBusiness.ExecuteProcSave(_SaveType, _SPName, _dtPara, tempDS);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref tempDS);
 				if(resultInfo == null)
 				{					
 					throw new Exception("조회중 오류가 발생 했습니다.");	
@@ -710,7 +710,7 @@ namespace Rallelix.Framework.Forms
 			{
 				tempDS = ToolDatabase ? ServiceBusiness.ToolExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, tempDS)
 					: ServiceBusiness.ExecuteProcSave(_SaveType, PanData.SPSaveName, _dtPara, tempDS);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref tempDS);
 				if(resultInfo == null)
 				{
 					throw new Exception("저장중 오류가 발생 했습니다.");
@@ -799,7 +799,7 @@ namespace Rallelix.Framework.Forms
 				tempDS.Tables.Add(_Grid.DT.Copy());
 
 				tempDS = ServiceBusiness.ExecuteSaveAuto(_CmdType, _Grid.SPQueryName, tempDS);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref tempDS);
 
 				if(resultInfo == null)
 				{					
@@ -849,7 +849,7 @@ namespace Rallelix.Framework.Forms
 			else if(ServiceBusiness != null)
 			{
 				tempDS = ServiceBusiness.ExecuteSaveAuto(_CmdType, _Panel.SPQueryName, tempDS);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref tempDS);
 
 				if(resultInfo == null)
 				{
@@ -946,7 +946,7 @@ namespace Rallelix.Framework.Forms
 				dsWorkData.Tables.Add(dtWork);
 
 				dsWorkData = ServiceBusiness.ExecuteProcSave(_SaveType, _ProcName, _dtPara, dsWorkData);
-				DBResultInfo resultInfo = DBResultInfo.GetDBResultlnfo(ref dsWorkData);
+				DBResultInfo resultInfo = DBResultInfo.GetDBResultInfo(ref dsWorkData);
 
 				if(resultInfo == null)
 				{					
@@ -1003,7 +1003,7 @@ namespace Rallelix.Framework.Forms
 			else if(ServiceBusiness != null)
 			{
 				tempDS = ServiceBusiness.ExecuteProcSave(ProcType, ProcName, _dtPara, tempDS);
-				DBResultInfo resultInfo  = DBResultInfo.GetDBResultlnfo(ref tempDS);
+				DBResultInfo resultInfo  = DBResultInfo.GetDBResultInfo(ref tempDS);
 
 				if(resultInfo == null)
 				{					

@@ -221,7 +221,7 @@ namespace Rallelix.Framework.Browser
 
         private static DBResultInfo Result(DataSet ds)
         {
-            return DBResultInfo.GetDBResultlnfo(ref ds);
+            return DBResultInfo.GetDBResultInfo(ref ds);
         }
 
         public DBResultInfo ExecuteQuery(string _Query, ref DataSet _dsData)

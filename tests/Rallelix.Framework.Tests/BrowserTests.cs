@@ -89,7 +89,7 @@ namespace Rallelix.Framework.Tests
         private static Main OpenMain(out Rallelix.Framework.Browser.Menu menu)
         {
             DataSet ds = new WebServiceBusiness(Dialogs.Domain, Dialogs.VitualPath).Login("admin", "admin123");
-            DBResultInfo.GetDBResultlnfo(ref ds);
+            DBResultInfo.GetDBResultInfo(ref ds);
             Main main = new Main("Local", Dialogs.Domain, Dialogs.VitualPath, ds.Tables[0]);
             Assert.Empty(Dialogs.Close(() => { main.Show(); Dialogs.Pump(); }));
             menu = (Rallelix.Framework.Browser.Menu)Application.OpenForms.Cast<Form>().Last(f => f is Rallelix.Framework.Browser.Menu);

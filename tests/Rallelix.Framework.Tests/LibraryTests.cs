@@ -66,18 +66,18 @@ namespace Rallelix.Framework.Tests
             ds.Tables[0].Rows.Add("1");
             ds.Tables[0].Rows.Add("2");
             ds.Tables.Add(DBResultInfo.MakeResultTable(ds));
-            DBResultInfo filled = DBResultInfo.GetDBResultlnfo(ref ds);
+            DBResultInfo filled = DBResultInfo.GetDBResultInfo(ref ds);
             Assert.True(filled.OK);
             Assert.Equal(2, filled.ResultRow);
             Assert.False(ds.Tables.Contains("ResultTable"));
-            Assert.Null(DBResultInfo.GetDBResultlnfo(ref ds));
+            Assert.Null(DBResultInfo.GetDBResultInfo(ref ds));
 
             ds.Tables.Add(DBResultInfo.MakeResultTable(ds, 5));
-            Assert.Equal(5, DBResultInfo.GetDBResultlnfo(ds).ResultRow);
+            Assert.Equal(5, DBResultInfo.GetDBResultInfo(ds).ResultRow);
 
             DataSet failed = new DataSet();
             failed.Tables.Add(DBResultInfo.MakeResultTable(new InvalidOperationException("boom")));
-            DBResultInfo error = DBResultInfo.GetDBResultlnfo(ref failed);
+            DBResultInfo error = DBResultInfo.GetDBResultInfo(ref failed);
             Assert.False(error.OK);
             Assert.Equal(-1, error.ResultRow);
             Assert.StartsWith("boom", error.ErrorMsg);
@@ -146,7 +146,7 @@ namespace Rallelix.Framework.Tests
         {
             DataSet ds = new DataSet();
             new DBAdapterForOleDB("Provider=NoSuchProvider;Data Source=nowhere").ExecuteQuery("SELECT 1", ref ds);
-            DBResultInfo result = DBResultInfo.GetDBResultlnfo(ref ds);
+            DBResultInfo result = DBResultInfo.GetDBResultInfo(ref ds);
             Assert.False(result.OK);
             Assert.Equal(-1, result.ResultRow);
         }

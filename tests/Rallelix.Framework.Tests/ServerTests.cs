@@ -17,7 +17,7 @@ namespace Rallelix.Framework.Tests
 
         private static DBResultInfo Result(ref DataSet ds)
         {
-            return DBResultInfo.GetDBResultlnfo(ref ds);
+            return DBResultInfo.GetDBResultInfo(ref ds);
         }
 
         [Fact]

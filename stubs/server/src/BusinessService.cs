@@ -42,7 +42,7 @@ namespace Rallelix.StubServer
             DataTable dtPara = DBParameter.MakeDefaultTable();
             DBParameter.Add(ref dtPara, "Name", typeof(string), 50, Name);
             DataSet ds = Database.ProcQuery(ToolDB, "Q", "BP_BindingSource", dtPara, null);
-            DBResultInfo result = DBResultInfo.GetDBResultlnfo(ref ds);
+            DBResultInfo result = DBResultInfo.GetDBResultInfo(ref ds);
             if (!result.OK) throw new Exception(result.ErrorMsg);
             DataTable dt = ds.Tables[0];
             if (!string.IsNullOrEmpty(AddWhereQuery))
