@@ -57,7 +57,6 @@ namespace Rallelix.Framework.Library
             // The path is built with a backslash, while the save methods use Path.Combine on the
             // stored BasePath and ConfigFileName.
             string CfgFileName = _BasePath + @"\" + _ConfigFileName;
-            string ElementName = System.IO.Path.GetFileNameWithoutExtension(CfgFileName);
 
             // Clearing first keeps rows from an earlier load from mixing with the new file, or
             // from being written into it when it does not exist yet.
@@ -200,8 +199,7 @@ namespace Rallelix.Framework.Library
                 }
             }
 
-            DataRow newDr = null;
-            newDr = dt.NewRow();
+            DataRow newDr = dt.NewRow();
             dt.Rows.Add(newDr);
             newDr[MenuIDKey] = MenuID;
 

@@ -54,8 +54,8 @@ namespace Rallelix.Framework.Library
     {
       // Width / 2 is integer division, so odd sizes round down. For p (10,20) and a 101x80 bitmap
       // the result is (60,30): Y is raised 30 pixels above the true centre.
-      p.X = p.X + Convert.ToInt32(bitmap.Width / 2);
-      p.Y = p.Y + Convert.ToInt32(bitmap.Height / 2) - 30;
+      p.X = p.X + bitmap.Width / 2;
+      p.Y = p.Y + bitmap.Height / 2 - 30;
 
       return p;
     }
@@ -107,7 +107,6 @@ namespace Rallelix.Framework.Library
     /// </summary>
     public static Bitmap resize(Bitmap mg, Size newSize, SmoothingMode smoothingMode, InterpolationMode interpolationMode, PixelOffsetMode pixelOffsetMode)
     {
-      double tempval;
       double height = 0d;
       double width = 0d;
       double ratio = 0d;
@@ -115,11 +114,10 @@ namespace Rallelix.Framework.Library
       int jStart = 0;
 
       if ((mg.Width / Convert.ToDouble(newSize.Width)) > (mg.Height / Convert.ToDouble(newSize.Height)))
-        tempval = Convert.ToDouble(mg.Width) / Convert.ToDouble(newSize.Width);
+        ratio = Convert.ToDouble(mg.Width) / Convert.ToDouble(newSize.Width);
       else
-        tempval = Convert.ToDouble(mg.Height) / Convert.ToDouble(newSize.Height);
+        ratio = Convert.ToDouble(mg.Height) / Convert.ToDouble(newSize.Height);
 
-      ratio = tempval;
       height = Math.Ceiling(mg.Height / ratio);
       width = Math.Ceiling(mg.Width / ratio);
 
@@ -207,7 +205,7 @@ namespace Rallelix.Framework.Library
     /// <summary>
     /// 이미지의 픽셀을 변경
     /// </summary>
-    public static Bitmap PixelReplace(Bitmap img, Color samehColor, int diff, Color replaceColor, Color notMatchReplaceColor)
+    public static Bitmap PixelReplace(Bitmap img, Color sameColor, int diff, Color replaceColor, Color notMatchReplaceColor)
     {
       // Changes img in place and returns the same instance. Every pixel ends up as one of the two
       // colours.
@@ -218,7 +216,7 @@ namespace Rallelix.Framework.Library
           Color pixel = img.GetPixel(x, y);
           // diff is a per-channel tolerance. With diff 10, (100,100,100) matches (108,95,110).
           // Alpha is never compared.
-          if (IsSamePixel(pixel, samehColor, diff))
+          if (IsSamePixel(pixel, sameColor, diff))
           {  //손실된것 체크
             img.SetPixel(x, y, replaceColor);
           }
@@ -235,7 +233,7 @@ namespace Rallelix.Framework.Library
     /// <summary>
     /// 픽셀을 변경하되 밝은 픽셀은 같은처리
     /// </summary>
-    public static Bitmap PixelReplaceSameAndBrighter(Bitmap img, Color basehColor, Color replaceColor, Color notMatchReplaceColor)
+    public static Bitmap PixelReplaceSameAndBrighter(Bitmap img, Color baseColor, Color replaceColor, Color notMatchReplaceColor)
     {
       // Brighter means all three channels are strictly greater. With base (100,100,100), the pixel
       // (150,150,100) gets notMatchReplaceColor. Edits img in place.
@@ -244,8 +242,8 @@ namespace Rallelix.Framework.Library
         for (int y = 0; y < img.Height; y++)
         {
           Color pixel = img.GetPixel(x, y);
-          if (IsSamePixel(pixel, basehColor, 0) ||
-            (pixel.R > basehColor.R && pixel.G > basehColor.G && pixel.B > basehColor.B))
+          if (IsSamePixel(pixel, baseColor, 0) ||
+            (pixel.R > baseColor.R && pixel.G > baseColor.G && pixel.B > baseColor.B))
           {  //손실된것 체크
             img.SetPixel(x, y, replaceColor);
           }
@@ -262,7 +260,7 @@ namespace Rallelix.Framework.Library
     /// <summary>
     /// 픽셀을 변경하되 어두운 픽셀은 같은처리
     /// </summary>
-    public static Bitmap PixelReplaceSameAndDarker(Bitmap img, Color basehColor, Color replaceColor, Color notMatchReplaceColor)
+    public static Bitmap PixelReplaceSameAndDarker(Bitmap img, Color baseColor, Color replaceColor, Color notMatchReplaceColor)
     {
       // Darker means all three channels are strictly lower. Edits img in place.
       for (int x = 0; x < img.Width; x++)
@@ -270,8 +268,8 @@ namespace Rallelix.Framework.Library
         for (int y = 0; y < img.Height; y++)
         {
           Color pixel = img.GetPixel(x, y);
-          if (IsSamePixel(pixel, basehColor, 0) ||
-            (pixel.R < basehColor.R && pixel.G < basehColor.G && pixel.B < basehColor.B))
+          if (IsSamePixel(pixel, baseColor, 0) ||
+            (pixel.R < baseColor.R && pixel.G < baseColor.G && pixel.B < baseColor.B))
           {  //손실된것 체크
             img.SetPixel(x, y, replaceColor);
           }

@@ -61,7 +61,7 @@ namespace Rallelix.Framework.Library
 		}
 		#endregion
 
-		#region Manull Query...
+		#region Manual Query...
 	
 		/// <summary>
 		/// 하나의 쿼리만 실행한다.(Select, Insert, Delete, Update, Etc)
@@ -141,15 +141,15 @@ namespace Rallelix.Framework.Library
 		}
 		#endregion
 
-		#region Manull Procedure...
+		#region Manual Procedure...
 		public void ExecuteProcQuery(string QueryType, string ProcName, ref DataTable dtPara, ref DataSet dsData)
 		{
 			OleDbDataAdapter adapter = null;
-			DataTable prodbdtParaList = null;
+			DataTable dtParaList = null;
 			// This lookup runs outside the try block, so its failure reaches the caller as an
 			// exception instead of as a result table.
-			GetProcedureParameters(ProcName, ref prodbdtParaList);
-			if(prodbdtParaList == null) throw new Exception("프로시져 파라메터 정보를 가져오는데 실패했습니다!");
+			GetProcedureParameters(ProcName, ref dtParaList);
+			if(dtParaList == null) throw new Exception("프로시져 파라메터 정보를 가져오는데 실패했습니다!");
 			try
 			{
 				adapter = new OleDbDataAdapter(ProcName, _ConnectionString);
@@ -158,7 +158,7 @@ namespace Rallelix.Framework.Library
 				switch(QueryType)
 				{
 					case "I":
-						foreach (DataRow dr in prodbdtParaList.Rows)
+						foreach (DataRow dr in dtParaList.Rows)
 						{
 							// A parameter without a length (a number or a date) is added with size 0.
 							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), (SF.IsNullOrEmpty(dr["CHARACTER_MAXIMUM_LENGTH"]) ? (short)0 : short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString())), dr["PARAMETER_NAME"].ToString().Replace("@",""));
@@ -172,7 +172,7 @@ namespace Rallelix.Framework.Library
 						adapter.SelectCommand.Parameters["@QueryType"].Value = QueryType;
 						break;
 					default:
-						foreach (DataRow dr in prodbdtParaList.Rows)
+						foreach (DataRow dr in dtParaList.Rows)
 						{
 							adapter.SelectCommand.Parameters.Add(dr["PARAMETER_NAME"].ToString(), this.ConvertDbType(dr["DATA_TYPE"].ToString()), (SF.IsNullOrEmpty(dr["CHARACTER_MAXIMUM_LENGTH"]) ? (short)0 : short.Parse(dr["CHARACTER_MAXIMUM_LENGTH"].ToString())), dr["PARAMETER_NAME"].ToString().Replace("@", ""));
 						}
@@ -215,7 +215,6 @@ namespace Rallelix.Framework.Library
 			OleDbDataAdapter da = new OleDbDataAdapter();
 			OleDbTransaction trans = null;
 			DataTable dtParaList = null;
-			DataSet dsData = new DataSet();
 			
 			try
 			{
@@ -329,7 +328,6 @@ namespace Rallelix.Framework.Library
 			}
 			finally
 			{
-				dsData.Dispose();
 				if (dtParaList != null) dtParaList.Dispose();
 				da.Dispose();
 				if (trans != null) trans.Dispose();

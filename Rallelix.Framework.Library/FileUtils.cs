@@ -11,7 +11,7 @@ namespace Rallelix.Framework.Library
     {
       FileStream fs1 = new FileStream(Path.Combine(path), FileMode.Open, FileAccess.Read);
       byte[] bytes = new byte[fs1.Length];
-      fs1.Read(bytes, 0, int.Parse(fs1.Length.ToString()));
+      fs1.Read(bytes, 0, bytes.Length);
       fs1.Close();
       fs1.Dispose();
 
@@ -24,7 +24,7 @@ namespace Rallelix.Framework.Library
     public static void Write(byte[] binary, params string[] path)
     {
       FileStream fs1 = new FileStream(Path.Combine(path), FileMode.Create);
-      fs1.Write(binary, 0, int.Parse(binary.Length.ToString()));
+      fs1.Write(binary, 0, binary.Length);
       fs1.Close();
       fs1.Dispose();
     }

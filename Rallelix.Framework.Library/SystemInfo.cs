@@ -44,11 +44,9 @@ namespace Rallelix.Framework.Library
         {
             // Registry.GetValue returns null when the key is missing, and the default when only
             // the value is missing; formatting turns either case into a string.
-            string value = string.Format("{0}" , Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion"
+            return string.Format("{0}" , Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion"
                 , "ProductName"
                 , ""));
-
-            return value;
         }
 
 
@@ -79,10 +77,10 @@ namespace Rallelix.Framework.Library
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(Query))
             using (ManagementObjectCollection modules = searcher.Get())
             {
-                foreach (ManagementObject WniPART in modules)
+                foreach (ManagementObject module in modules)
                 {
                     // Capacity의 값을 추가합니다.
-                    Capacity += Convert.ToInt64(WniPART.Properties["Capacity"].Value);
+                    Capacity += Convert.ToInt64(module.Properties["Capacity"].Value);
                 }
             }
 
