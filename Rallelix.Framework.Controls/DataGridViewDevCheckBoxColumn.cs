@@ -54,7 +54,7 @@ namespace Rallelix.Framework.Controls
             {
                 if (value != null && !(value is DataGridViewDevCheckBoxCell))
                 {
-                    throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevTextBoxCell");
+                    throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevCheckBoxCell");
                 }
                 base.CellTemplate = value;
             }

@@ -9,7 +9,7 @@ using Rallelix.Framework.Library;
 namespace Rallelix.Framework.Controls
 {
     /// <summary>
-    ///  Represents a cell in the DataGridViewDateEdit control.
+    ///  Represents a cell in the DataGridViewDevDateTimeBoxColumn.
     /// </summary>
     public class DataGridViewDevDateTimeBoxCell : DataGridViewTextBoxCell, IDevCell
     {

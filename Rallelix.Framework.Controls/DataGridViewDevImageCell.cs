@@ -15,20 +15,20 @@ namespace Rallelix.Framework.Controls
         {
             // DataGridViewImageCell.Clone creates an instance of the runtime type, so the cast
             // yields this class; a subclass must override Clone too or its own fields are lost.
-            DataGridViewDevImageCell _add = base.Clone() as DataGridViewDevImageCell;
+            DataGridViewDevImageCell cell = base.Clone() as DataGridViewDevImageCell;
 
             // Any new setting field must be copied here as well, or cells made from the column
             // template silently revert to the defaults below.
-            _add._BindingField = this._BindingField;
-            _add._BindingComponent = this._BindingComponent;
-            _add._BindingPopup = this._BindingPopup;
-            _add._BindingPopupField = this._BindingPopupField;
-            _add._AddWhereQuery = this._AddWhereQuery;
-            _add._AllowEmpty = this._AllowEmpty;
-            _add._AllowBaseThema = this._AllowBaseThema;
-            _add._MaxLength = this._MaxLength;
+            cell._BindingField = this._BindingField;
+            cell._BindingComponent = this._BindingComponent;
+            cell._BindingPopup = this._BindingPopup;
+            cell._BindingPopupField = this._BindingPopupField;
+            cell._AddWhereQuery = this._AddWhereQuery;
+            cell._AllowEmpty = this._AllowEmpty;
+            cell._AllowBaseThema = this._AllowBaseThema;
+            cell._MaxLength = this._MaxLength;
 
-            return _add;
+            return cell;
         }
 
         private string _BindingField = null;

@@ -7,7 +7,7 @@ using Rallelix.Framework.Library;
 namespace Rallelix.Framework.Controls
 {
     /// <summary>
-    ///  Represents a cell in the DataGridViewMaskedEdit control.
+    ///  Represents a cell in the DataGridViewDevMaskDateBoxColumn.
     /// </summary>
     public class DataGridViewDevMaskDateBoxCell : DataGridViewTextBoxCell, IDevCell
     {
@@ -58,7 +58,7 @@ namespace Rallelix.Framework.Controls
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder(64);
-            sb.Append("DataGridViewMaskDateBoxTextCell { ColumnIndex=");
+            sb.Append("DataGridViewDevMaskDateBoxCell { ColumnIndex=");
             sb.Append(ColumnIndex.ToString());
             sb.Append(", RowIndex=");
             sb.Append(RowIndex.ToString());

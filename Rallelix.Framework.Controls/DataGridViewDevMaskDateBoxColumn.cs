@@ -42,7 +42,7 @@ namespace Rallelix.Framework.Controls
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder(64);
-            sb.Append("DataGridViewMaskDateBoxColumn { Name=");
+            sb.Append("DataGridViewDevMaskDateBoxColumn { Name=");
             sb.Append(this.Name);
             sb.Append(", Index=");
             sb.Append(this.Index.ToString());
@@ -100,7 +100,7 @@ namespace Rallelix.Framework.Controls
                 {
                     // A null template is accepted. Mask and the DevComponent properties then throw
                     // InvalidOperationException until a template is set.
-                    throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewMaskedTextCell");
+                    throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevMaskDateBoxCell");
                 }
                 // Let the DataGridViewColumn class handle the rest.
                 base.CellTemplate = value;

@@ -60,7 +60,7 @@ namespace Rallelix.Framework.Controls
 
             // The calendar is placed on the form, so its position is built by adding each parent's
             // offset, from the grid up to the form.
-            ctlCalendar.Parent = (Control)this.dataGridView.FindForm();
+            ctlCalendar.Parent = this.dataGridView.FindForm();
 
             ctlCalendar.Left = this.Location.X;
             ctlCalendar.Top = this.Location.Y;

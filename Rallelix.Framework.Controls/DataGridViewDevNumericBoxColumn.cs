@@ -108,10 +108,9 @@ namespace Rallelix.Framework.Controls
 			{
 				// Null is allowed; any other cell type throws.
 				if (value != null &&
-					 value != null &&
 					 !(value is DataGridViewDevNumericBoxCell))
 				{
-					throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewMaskedTextCell");
+					throw new InvalidCastException("DataGridView: WrongCellTemplateType, must be DataGridViewDevNumericBoxCell");
 				}
 				base.CellTemplate = value;
 			}

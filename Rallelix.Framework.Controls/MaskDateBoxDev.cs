@@ -66,7 +66,7 @@ namespace Rallelix.Framework.Controls
 			Cursor = System.Windows.Forms.Cursors.UpArrow;
 			ValidatingType = typeof(System.DateTime);
 			InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
-			this.DoubleClick += new EventHandler(MaskDateEditDev_DoubleClick);
+			this.DoubleClick += new EventHandler(MaskDateBoxDev_DoubleClick);
 		}
 
 		[Category("DevComponent")]
@@ -123,7 +123,7 @@ namespace Rallelix.Framework.Controls
 			set { this.Text = string.Format("{0}", value);}
 		}
 
-		private void MaskDateEditDev_DoubleClick(object sender, EventArgs e)
+		private void MaskDateBoxDev_DoubleClick(object sender, EventArgs e)
 		{
 			if(!ReadOnly)
 			{
