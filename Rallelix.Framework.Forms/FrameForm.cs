@@ -441,8 +441,7 @@ namespace Rallelix.Framework.Forms
 		public bool ExecuteProcQuery(string _QueryType,DataGridViewDev _Grid ,params object[] _Controls)
 		{
 			// 파라미터 정보 셋팅			
-			DataTable dtPara = null;
-			dtPara = DBParameter.MakeDefaultTable();
+			DataTable dtPara = DBParameter.MakeDefaultTable();
 
 			Boolean blValidate = true;
 			if(_QueryType	== "I") blValidate = false;	//초기조회
@@ -1687,8 +1686,7 @@ namespace Rallelix.Framework.Forms
 
 			// 컬럼의 팝업 비교 정보
 			ArrayList arrPopup = new ArrayList();
-			IDevCell  cell = null;
-			cell = ActiveGrid[e.ColumnIndex,e.RowIndex] as IDevCell;
+			IDevCell  cell = ActiveGrid[e.ColumnIndex,e.RowIndex] as IDevCell;
 
 			// 동일한 Popup Component를 갖는 List 생성
 			int Index = -1;
