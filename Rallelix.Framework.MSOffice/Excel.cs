@@ -169,9 +169,9 @@ namespace Rallelix.Framework.MSOffice
 
                 // The HTML is turned into UTF-8 bytes in a MemoryStream and put back under the
                 // same format, so the paste reads it as a byte stream and not as a string.
-                string tmp_srtHtml = data.GetData(DataFormats.Html).ToString();
+                string html = data.GetData(DataFormats.Html).ToString();
 
-                System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(tmp_srtHtml));
+                System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(html));
 
                 data.SetData(DataFormats.Html, stream);
                 // The clipboard is cleared before the new object goes on it. Passing false means
@@ -356,10 +356,10 @@ namespace Rallelix.Framework.MSOffice
                 {
                     string[] csTemp = new string[dtData.Columns.Count];
                     int csIndex = -1;
-                    foreach (DataColumn columns in dtData.Columns)
+                    foreach (DataColumn column in dtData.Columns)
                     {
                         csIndex++;
-                        csTemp[csIndex] = columns.Caption;
+                        csTemp[csIndex] = column.Caption;
 
                     }
                     WriteHeader(1, csTemp);
