@@ -30,7 +30,7 @@ namespace Rallelix.Framework.Tests
 
         private static DataSet Servers(string domain)
         {
-            DataSet ds = UtilBrowser.LoadConfigFile(Path.Combine(Dialogs.RepositoryPath, "006_RallelixFrameworkBrowser"), "Server.cfg");
+            DataSet ds = UtilBrowser.LoadConfigFile(Path.Combine(Dialogs.RepositoryPath, "Rallelix.Framework.Browser"), "Server.cfg");
             ds.Tables[0].Rows[0]["domain"] = domain;
             return ds;
         }
