@@ -82,7 +82,7 @@ namespace Rallelix.Framework.Browser
             {
                 // An empty result means no newer notice exists, so the grid and LastNoticeNo stay
                 // as they are.
-                if ((((outputData.Tables.Count == 0 || outputData.Tables[0].Rows.Count == 0))))
+                if (outputData.Tables.Count == 0 || outputData.Tables[0].Rows.Count == 0)
                 {
                     return;
                 }
@@ -111,12 +111,12 @@ namespace Rallelix.Framework.Browser
                 // Moving the current cell to row 0 makes the following GetValueInt("No") read the
                 // top notice rather than whichever row was selected.
                 this.grdNotice.CurrentCell = this.grdNotice[this.grdNotice.FirstDisplayedCell.ColumnIndex, 0];
-                int noNo = this.grdNotice.GetValueInt("No");
-                this.Browser.SetLastNotice(string.Format("{0}", this.grdNotice.GetValue(0, "Subject")), (LastNoticeNo < noNo));
+                int noticeNo = this.grdNotice.GetValueInt("No");
+                this.Browser.SetLastNotice(string.Format("{0}", this.grdNotice.GetValue(0, "Subject")), (LastNoticeNo < noticeNo));
 
                 // Updated after the comparison above, so each number is reported as new once; the
                 // first load also counts as new because LastNoticeNo starts at 0.
-                LastNoticeNo = noNo;
+                LastNoticeNo = noticeNo;
             }
         }
 
@@ -130,7 +130,7 @@ namespace Rallelix.Framework.Browser
 
             // A null tree (error, or no menu rows) skips the notices, the schedule and auto-start
             // entirely.
-            if ((((nodes == null))))
+            if (nodes == null)
             {
                 return;
             }
@@ -139,8 +139,6 @@ namespace Rallelix.Framework.Browser
             {
                 this.treMenu.Nodes.Add(node);
             }
-
-            TreeNode defaultNode = nodes[0];
 
             GetScheduleDate();
             this.getNotice();
@@ -188,12 +186,12 @@ namespace Rallelix.Framework.Browser
                 inputParam.Rows.Add("UserType", "@UserType", typeof(string), 20, this.GetSessionInfo("UserType"));
 
                 DBResultInfo result = this.Browser.ToolExecuteProcQuery("Q", "BP_MenuInfo", inputParam, ref outputData);
-                if ((((result == null))))
+                if (result == null)
                 {
                     throw new System.Exception("메뉴를 가져오는동안 예상치 못한 오류가 발생!");
                 }
 
-                if ((((result.OK == false))))
+                if (result.OK == false)
                 {
                     this.Browser.ShowErrorWindow(result);
                     return null;
@@ -202,7 +200,7 @@ namespace Rallelix.Framework.Browser
                 // ResultRow sizes the array below; if it were smaller than the number of returned
                 // rows, the loop would run past the end and the catch would turn that into an
                 // error window and a null result.
-                if ((((result.ResultRow == 0))))
+                if (result.ResultRow == 0)
                 {
                     return null;
                 }
@@ -242,7 +240,7 @@ namespace Rallelix.Framework.Browser
                     {
                         // A group with no children, or whose child query failed, still shows as an
                         // empty folder node.
-                        if ((((childs == null))))
+                        if (childs == null)
                         {
                             // Image indexes follow the ImageList order set in the constructor: 0
                             // is FolderClose and 2 is Form.

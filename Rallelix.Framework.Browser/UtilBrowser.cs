@@ -65,7 +65,6 @@ namespace Rallelix.Framework.Browser
                 throw new Exception("환경설정 파일명이 없습니다.");
 
             string sFullPath = _BasePath + @"\" + _ConfigFile;
-            string sFileName = Path.GetFileNameWithoutExtension(sFullPath);
 
             if (File.Exists(sFullPath))
             {
@@ -94,7 +93,7 @@ namespace Rallelix.Framework.Browser
         /// <param name="obj">인스턴스</param>
         public void LoadAssembly(FormType eFormType, bool Live, string ModuleID, string FileName, ref object obj)
         {
-            string AT = "";
+            string AssemblyFolder = "";
 
             try
             {
@@ -103,24 +102,24 @@ namespace Rallelix.Framework.Browser
                     case FormType.Form:
                         if (Live)
                         {
-                            AT = Application.StartupPath + @"\FormAssembly\Form" + "\\" + ModuleID + "\\";
-                            if (!Directory.Exists(AT))
-                                Directory.CreateDirectory(AT);
+                            AssemblyFolder = Application.StartupPath + @"\FormAssembly\Form" + "\\" + ModuleID + "\\";
+                            if (!Directory.Exists(AssemblyFolder))
+                                Directory.CreateDirectory(AssemblyFolder);
                         }
-                        LoadAssemblyFile(AT + FileName, ref obj, Live);
+                        LoadAssemblyFile(AssemblyFolder + FileName, ref obj, Live);
                         break;
                     case FormType.Popup:
                         if (Live)
                         {
-                            AT = Application.StartupPath + @"\FormAssembly\Popup" + "\\";
+                            AssemblyFolder = Application.StartupPath + @"\FormAssembly\Popup" + "\\";
 
                             if (ModuleID != "")
-                                AT += ModuleID + "\\";
+                                AssemblyFolder += ModuleID + "\\";
 
-                            if (!Directory.Exists(AT))
-                                Directory.CreateDirectory(AT);
+                            if (!Directory.Exists(AssemblyFolder))
+                                Directory.CreateDirectory(AssemblyFolder);
                         }
-                        LoadAssemblyFile(AT + FileName, ref obj, Live);
+                        LoadAssemblyFile(AssemblyFolder + FileName, ref obj, Live);
                         break;
                 }
             }
@@ -167,18 +166,18 @@ namespace Rallelix.Framework.Browser
 
                     fileStream = new FileStream(strFilePath, FileMode.Open);
                     asm = new Byte[fileStream.Length];
-                    fileStream.Read(asm, 0, Int32.Parse(fileStream.Length.ToString()));
+                    fileStream.Read(asm, 0, asm.Length);
                     fileStream.Close();
                     fileStream.Dispose();
                 }
 
                 // 로드된 어셈블리를 인스턴스로 변환한다.
-                Assembly LoadAssembly = Assembly.Load(asm);
+                Assembly assembly = Assembly.Load(asm);
                 Type objType = null;
 
                 string strFormName = Path.GetFileNameWithoutExtension(strFilePath);
 
-                foreach (Type type in LoadAssembly.GetTypes())
+                foreach (Type type in assembly.GetTypes())
                 {
                     if (!type.IsClass || !type.IsPublic)
                     {
@@ -187,7 +186,7 @@ namespace Rallelix.Framework.Browser
 
                     if (type.FullName == strFormName)
                     {
-                        objType = LoadAssembly.GetType(strFormName, false, true);
+                        objType = assembly.GetType(strFormName, false, true);
                     }
                     else
                     {
@@ -220,7 +219,7 @@ namespace Rallelix.Framework.Browser
                     AssemblyPacks.Add(asmPack.FilePath, asmPack);
                 }
 
-                LoadAssembly = null;
+                assembly = null;
                 objType = null;
             }
             catch (Exception e)
@@ -287,9 +286,8 @@ namespace Rallelix.Framework.Browser
             dtCurrentFiles.Columns.Add("Version", typeof(DateTime));
 
             string[] files = Directory.GetFiles(_BasePath);
-            bool clientUpdate = true;
             string runtimesPath = Path.Combine(_BasePath, "runtimes");
-            if (clientUpdate && Directory.Exists(runtimesPath))
+            if (Directory.Exists(runtimesPath))
             {
                 string[] runtimes = Directory.GetFiles(runtimesPath, "*", SearchOption.AllDirectories);
                 files = files.Concat(runtimes).ToArray();
@@ -321,9 +319,8 @@ namespace Rallelix.Framework.Browser
         {
             DateTime lastTime = DateTime.MinValue;
             string[] files = Directory.GetFiles(_BasePath);
-            bool clientUpdate = true;
             string runtimesPath = Path.Combine(_BasePath, "runtimes");
-            if (clientUpdate && Directory.Exists(runtimesPath))
+            if (Directory.Exists(runtimesPath))
             {
                 string[] runtimes = Directory.GetFiles(runtimesPath, "*", SearchOption.AllDirectories);
                 files = files.Concat(runtimes).ToArray();
@@ -369,7 +366,7 @@ namespace Rallelix.Framework.Browser
             dtCurrentFiles.Columns.Add("Version", typeof(DateTime));
 
             // UPDATER 파일만 대상으로 삼는다.
-            string[] files = Directory.GetFiles(_BasePath, "RallelixUpdater.exe");
+            string[] files = Directory.GetFiles(_BasePath, UpdaterFileName);
 
             foreach (string path in files)
             {

@@ -59,7 +59,7 @@ namespace Rallelix.Framework.Browser
             if (warnings == 0)
             {
                 // Compile the proxy code in C#
-                CodeDomProvider provider1 = CodeDomProvider.CreateProvider("CSharp");
+                CodeDomProvider provider = CodeDomProvider.CreateProvider("CSharp");
                 string[] assemblyReferences = new string[3];
                 assemblyReferences[0] = "System.Web.Services.dll";
                 assemblyReferences[1] = "System.Xml.dll";
@@ -68,7 +68,7 @@ namespace Rallelix.Framework.Browser
                 // System.Data holds the DataSet and DataTable types of the service's methods; with
                 // no output path set the assembly is generated in a temporary location.
                 CompilerParameters parms = new CompilerParameters(assemblyReferences);
-                CompilerResults results = provider1.CompileAssemblyFromDom(parms, unit);
+                CompilerResults results = provider.CompileAssemblyFromDom(parms, unit);
                 // Each error is shown as two message boxes; with an error no assembly was built,
                 // so nothing more is done.
                 foreach (CompilerError oops in results.Errors)
